@@ -1,0 +1,16 @@
+using TelreNor.Forms;
+using TelreNor.Handler;
+using TelreNor.Classes;
+
+namespace TelreNor.Classes
+{
+    public static class MyGlobal
+    {
+        public static FrmMain frmMain;
+        public static Starter starter;
+        public static string dbFilename;
+        public static string actualUser;
+        public static ConfigHandler config;
+        public static LizenzHandler Lizenz;
+    }
+}
