@@ -138,7 +138,7 @@ namespace TelreNor
 
 
             // Lizenz laden
-            MyGlobal.liz = new LizenzHandler();
+            MyGlobal.Lizenz = new LizenzHandler();
 
             // Wurde dieses schon mal gestartet ??
             if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).GetUpperBound(0) > 0)
@@ -149,8 +149,8 @@ namespace TelreNor
                 // sessions show up in that one list. Mandant and demo licences are therefore
                 // allowed to run more than once there.
                 bool doItReally = true;
-                if (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant
-                    || MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eDemo)
+                if (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant
+                    || MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eDemo)
                 {
                     if (Sys.isCitrixSystem() || Sys.isWin2003Terminal())
                     {
@@ -273,10 +273,10 @@ namespace TelreNor
 
             // These licence types may not run on Citrix or terminal servers. The only way past
             // this check is activating a Mandant licence or the NOCITRIXCHECK argument.
-            if ((MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.ePrivate)
-                    || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eFamily)
-                    || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eComputerbild2021)
-                    || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.ePCWelt2021)
+            if ((MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.ePrivate)
+                    || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eFamily)
+                    || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eComputerbild2021)
+                    || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.ePCWelt2021)
                     )
 
             {
@@ -302,7 +302,7 @@ namespace TelreNor
                             dlgFS = null;
 
                             // Haben wir eine Mandantversion ???
-                            if (!(MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant))
+                            if (!(MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant))
                             {
                                 // Nein - also endProgram
                                 text = "Immer noch keine Mandant-Version.\n\n";
@@ -345,16 +345,16 @@ namespace TelreNor
                 // A whitelisted key skips both the online authentication and the daily hash check.
                 if (!IsInWhiteList())
                 {
-                    if ((MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.ePrivate)
-                            || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eFamily)
-                            || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
-                            || (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eComputerbild2021)
+                    if ((MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.ePrivate)
+                            || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eFamily)
+                            || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
+                            || (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eComputerbild2021)
                             )
                     {
                         Authenticate auth = new Authenticate(true);
                         // If authentication fails, the program always ends, even after a new key
                         // is entered. A restart is needed for the new key to take effect.
-                        if (!auth.doAuthenticate(Programme.VVW, MyGlobal.liz.Lizenz.HashValue, Sys.getDataPathWithSlash(), null))
+                        if (!auth.doAuthenticate(Programme.VVW, MyGlobal.Lizenz.Lizenz.HashValue, Sys.getDataPathWithSlash(), null))
                         {
                             string text = "Ohne eine Authentifizierung kann TELRENOR Vertragsverwaltung nicht ausgeführt werden." + Environment.NewLine + Environment.NewLine;
                             text += "Alternativ können Sie, wenn vorhanden, einen neuen Lizenzschlüssel eingeben? \n\n";
@@ -381,7 +381,7 @@ namespace TelreNor
                             }
                         }
                     }
-                    else if (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
+                    else if (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
                     {
                         try
                         {
@@ -391,7 +391,7 @@ namespace TelreNor
                             // exception is swallowed, so a failed check does not stop the start.
                             if (!MyGlobal.config.Config.LastLizenzCheck.Equals(Sys.getActualDateAsText()))
                             {
-                                if (!MyGlobal.liz.isValidHashCode())
+                                if (!MyGlobal.Lizenz.isValidHashCode())
                                 {
                                     string text = "Ihr Lizenzschlüssel konnte auf unserem System nicht gefunden werden." + Environment.NewLine + Environment.NewLine;
                                     text += "Bitte setzen Sie sich mit dem MIBELIX-Support in Verbindung. \n";
@@ -592,7 +592,7 @@ namespace TelreNor
         private bool IsInWhiteList()
         {
             // The comparison is exact and case-sensitive against the licence key.
-            if (MyGlobal.liz.Lizenz.LizKey.Equals("<WHITELISTED-LICENSE-KEY>"))
+            if (MyGlobal.Lizenz.Lizenz.LizKey.Equals("<WHITELISTED-LICENSE-KEY>"))
             {
                 return true;
             }
@@ -612,11 +612,11 @@ namespace TelreNor
 
                 string appName = "Version: 1.40 Release: 1";
 
-                if (MyGlobal.liz != null)
+                if (MyGlobal.Lizenz != null)
                 {
                     // The licence type is added only once the licence is loaded, because errors
                     // can occur before that.
-                    appName = appName + " Lizenztype: " + MyGlobal.liz.Lizenz.LizType.ToString();
+                    appName = appName + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
                 }
 
                 // Only an Exit answer ends the program; otherwise the application keeps running
@@ -638,9 +638,9 @@ namespace TelreNor
 
                 string appName = "Version: 1.40 Release: 1";
 
-                if (MyGlobal.liz != null)
+                if (MyGlobal.Lizenz != null)
                 {
-                    appName = appName + " Lizenztype: " + MyGlobal.liz.Lizenz.LizType.ToString();
+                    appName = appName + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
                 }
 
                 if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appName) == ErrorHandler.EnumRetCode.Exit)

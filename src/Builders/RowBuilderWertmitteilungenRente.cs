@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
-using TelreNor.Connections;
 using TelreNor.Controls;
 using TelreNor.Creators;
 using TelreNor.Misc.Classes4All;

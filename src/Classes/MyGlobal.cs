@@ -12,5 +12,7 @@ namespace TelreNor.Classes
         public static string actualUser;
         public static ConfigHandler config;
         public static LizenzHandler Lizenz;
+        // verschlüsseltes Kennwort der Datenbank (die mitgelieferte Datenbank hat keines)
+        public static string dmfk = "";
     }
 }

@@ -471,7 +471,7 @@ namespace TelreNor.Composers
 
         public string composeDatumUhrzeit(DbHandler.TerminObject obj)
         {
-            return composeDatumUhrzeit(Sys.Int2Date(obj.Datum), Sys.Int2Time(obj.Uhrzeit));
+            return composeDatumUhrzeit(Classes.Sys.Int2Date(obj.Datum), Classes.Sys.Int2Time(obj.Uhrzeit));
         }
 
         /// <summary>

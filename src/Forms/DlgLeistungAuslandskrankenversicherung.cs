@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using TelreNor.Misc.Classes4All;
 using TelreNor.Classes;
 using TelreNor.Classes.Interfaces;
-using TelreNor.Misc.CtlMiscThings.LargeFontsChecker;
+using static TelreNor.Misc.CtlMiscThings.LargeFontsChecker;
 using TelreNor.Helper;
 
 namespace TelreNor.Forms

@@ -2,7 +2,7 @@ using TelreNor.Classes;
 using TelreNor.Handler;
 using TelreNor.Helper;
 using TelreNor.Misc.Classes4All;
-using TelreNor.Misc.CtlMiscThings.LargeFontsChecker;
+using LargeFontsChecker = TelreNor.Misc.CtlMiscThings.LargeFontsChecker;
 using System;
 using System.Collections.Generic;
 using System.IO;

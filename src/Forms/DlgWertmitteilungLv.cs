@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TelreNor.Misc.Classes4All;
-using TelreNor.Misc.XmlHandler;
-using TelreNor.Misc.XmlHandler.EventHandling;
 
 namespace TelreNor.Forms
 {

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using TelreNor.Misc.Classes4All;
-using TelreNor.Misc.CtlMiscThings.Enums;
+using static TelreNor.Misc.CtlMiscThings.Enums;
 using TelreNor.Misc.CtlNumentry;
 
 #endregion

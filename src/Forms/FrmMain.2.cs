@@ -7,13 +7,8 @@ using TelreNor.Helper;
 using TelreNor.Handler;
 using TelreNor.Classes;
 using TelreNor.Misc.Classes4All;
-using TelreNor.Misc.Forms.Classes;
-using TelreNor.Forms.raw;
 using System.Xml;
-using TelreNor.Misc.CtlMiscThings.Classes;
-using TelreNor.Misc.CtlMiscThings.Enums;
-using TelreNor.Findex;
-using TelreNor.Findex.Handler;
+using static TelreNor.Misc.CtlMiscThings.Enums;
 using TelreNor.Classes.Interfaces;
 using TelreNor.Panels;
 using System.Drawing;
@@ -873,7 +868,7 @@ namespace TelreNor.Forms
         ConfigUserObject userObject = MyGlobal.config.Config.getUserObject4ActualUser();
 
         string notShowAgainVersion = userObject.UpateCheckNeverMoreForThisVersion;
-        bool success = updateCheckHandler.doAction(showResultDlgAlways: false, notShowThisVersion: notShowAgainVersion);
+        bool success = updateCheckHandler.doAction(false, notShowAgainVersion);
         if (success)
         {
           if (updateCheckHandler.ShowNeverMore)

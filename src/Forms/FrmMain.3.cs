@@ -21,8 +21,6 @@ using TelreNor.Misc.DlgProgress;
 using TelreNor.Classes;
 using TelreNor.Handler;
 using TelreNor.Panels;
-using TelreNor.CtlThings;
-using TelreNor.CtlThings.DataGrid;
 using TelreNor.Helper;
 
 using DevExpress.XtraBars;

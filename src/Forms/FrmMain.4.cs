@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using TelreNor.Classes;
-using TelreNor.Classes.MyEnums;
+using static TelreNor.Classes.MyEnums;
 using TelreNor.Composers;
 using TelreNor.Handler;
 using TelreNor.Misc.Classes4All;
@@ -24,7 +24,7 @@ namespace TelreNor.Forms {
 
 		// public Methoden
 		public bool hasAssign() {
-			return MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eDemo;
+			return MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eDemo;
 		}
 
 		public void doAssign(EnumAssignCameFrom cameFrom, string preselected_id_vertrag, string preselected_id_person) {
@@ -32,7 +32,7 @@ namespace TelreNor.Forms {
 			// Moving a contract needs a source and a distinct target, so at least two contract
 			// holders must exist. savePerson runs first so the count and the wizard see the
 			// current edits.
-			if (_dbhdl.getPersonenCount(true) < 2) {
+			if (dbHandler.getPersonenCount(true) < 2) {
 				string msg = "Sie möchten einen Vertrag auf einen anderen Vertragsnehmer verschieben. Aber Sie haben noch keinen zweiten Vertragsnehmer erfasst.\n\n";
 				msg += "Bitte erfassen Sie zuerst einen weiteren Vertragsnehmer.";
 				System.Windows.Forms.MessageBox.Show(this, msg, "TELRENOR Vertragsverwaltung", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
@@ -79,7 +79,7 @@ namespace TelreNor.Forms {
 			AssignHandler bhdl = new AssignHandler();
 			this.Cursor = Cursors.WaitCursor;
 			bhdl.doChangeAssign(id_source, id_target, id_vertrag);
-			bhdl.doActualTreeView(TreeHandler, _dbhdl, id_source, id_target);
+			bhdl.doActualTreeView(TreeHandler, dbHandler, id_source, id_target);
 			// pnlWork must hold at least one control, and the first must be a PanelBase, or this
 			// cast throws.
 			bhdl.doActualGesamtliste((PanelBase) pnlWork.Controls[0], id_source, id_target);
@@ -113,7 +113,7 @@ namespace TelreNor.Forms {
 
 				// weitere Personen werden als List geholt
 				// Diese müssen für das Speichern nach der xml-Datei gefiltert werden.
-				List<DbHandler.DbResultObject> plist = _dbhdl.getAllPersonen(null, null, null, null, false);
+				List<DbHandler.DbResultObject> plist = dbHandler.getAllPersonen(null, null, null, null, false);
 
 				// Liste der Zeilen (ausgewählte Personen) durchlaufen
 				System.Xml.XmlNodeList nlst_rows = xdoc.DocumentElement.SelectSingleNode("./values/rows").SelectNodes("./row");
@@ -127,7 +127,7 @@ namespace TelreNor.Forms {
 					dro.Document.DocumentElement.SelectSingleNode("./person").Attributes["user"].Value = n.SelectSingleNode("./user").InnerText;
 
 					// Nach dem Setzen des Users auf Datei speichern
-					_dbhdl.savePerson(dro.Document, dbId);
+					dbHandler.savePerson(dro.Document, dbId);
 				}
 			}
 		}
@@ -169,10 +169,10 @@ namespace TelreNor.Forms {
 				}
 
 				this.Cursor = Cursors.WaitCursor;
-				System.Xml.XmlDocument xdoc_source = _dbhdl.getPerson(id_source);
+				System.Xml.XmlDocument xdoc_source = dbHandler.getPerson(id_source);
 				System.Xml.XmlDocument xdoc_target = null;
 				if (!string.IsNullOrEmpty(id_target)) {
-					xdoc_target = _dbhdl.getPerson(id_target);
+					xdoc_target = dbHandler.getPerson(id_target);
 				}
 				// Vertrag herausfischen aus der originalen Person heraus.
 				System.Xml.XmlNode nd_vertrag = xdoc_source.DocumentElement.SelectSingleNode("./person/vertrag[@id='" + id_vertrag + "']").Clone();
@@ -206,7 +206,7 @@ namespace TelreNor.Forms {
 					nd_vertrag.Attributes["pos"].InnerText = (cnt + 1).ToString();
 					xdoc_source.DocumentElement.SelectSingleNode("./person").AppendChild(nd_vertrag);
 					// Nun die root_person wieder speichern
-					_dbhdl.savePerson(xdoc_source, id_source);
+					dbHandler.savePerson(xdoc_source, id_source);
 				} else {
 					cnt = xdoc_target.DocumentElement.SelectNodes("./person/vertrag").Count;
 					nd_vertrag.Attributes["pos"].InnerText = (cnt + 1).ToString();
@@ -215,11 +215,11 @@ namespace TelreNor.Forms {
 					System.Xml.XmlNode nd_import = xdoc_target.ImportNode(nd_vertrag, true);
 					xdoc_target.DocumentElement.SelectSingleNode("./person").AppendChild(nd_import);
 					// Nun die root_person wieder speichern
-					_dbhdl.savePerson(xdoc_target, id_target);
+					dbHandler.savePerson(xdoc_target, id_target);
 				}
 
 				AssignHandler bhdl = new AssignHandler();
-				bhdl.doActualTreeView(TreeHandler, _dbhdl, id_source, id_target);
+				bhdl.doActualTreeView(TreeHandler, dbHandler, id_source, id_target);
 				bhdl.doActualGesamtliste((PanelBase) pnlWork.Controls[0], id_source, id_target);
 				if (string.IsNullOrEmpty(id_target)) {
 					// Nun muss noch die Baumansicht aufgefrischt werden.
@@ -251,12 +251,12 @@ namespace TelreNor.Forms {
 			try {
 				// The type is kept so a real change can be told apart from a wizard that was
 				// closed without upgrading.
-				EnumLizenzType old_liztype = MyGlobal.liz.Lizenz.LizType;
+				EnumLizenzType old_liztype = MyGlobal.Lizenz.Lizenz.LizType;
 				whdl.createAndShowWizzard(WizzardHandler.EnumWizzardType.eLizUpgrade, WizzardHandler.EnumWizzardSubType.eNone);
 				this.Text = this.composeTitle();
 				checkShowLizUpgrade();
 				checkShowVNUser();
-				if (old_liztype != MyGlobal.liz.Lizenz.LizType) {
+				if (old_liztype != MyGlobal.Lizenz.Lizenz.LizType) {
 					string msg = "Ihre Lizenz wurde erfolgreich aktualisiert." + System.Environment.NewLine + System.Environment.NewLine;
 					msg += "Um die Lizenzeinstellungen zu übernehmen wird TELRENOR Vertragsverwaltung beendet und automatisch neu gestartet.";
 					System.Windows.Forms.MessageBox.Show(this, msg, "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -271,7 +271,7 @@ namespace TelreNor.Forms {
 				}
 				// int.MinValue marks that no remaining demo days are known, and the suffix is then
 				// left off.
-				if (MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eDemo && _demo_remaining_days != int.MinValue) {
+				if (MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eDemo && _demo_remaining_days != int.MinValue) {
 					this.Text = this.composeTitle() + " (noch " + _demo_remaining_days.ToString() + " Tage lauffähig)";
 				}
 			} finally {
@@ -295,7 +295,7 @@ namespace TelreNor.Forms {
 
 
 		private void changeUser() {
-			List<DbHandler.DbResultObject> list_users = _dbhdl.getAllUsers();
+			List<DbHandler.DbResultObject> list_users = dbHandler.getAllUsers();
 			if (list_users.Count < 2) {
 				string msg = "Sie haben bisher nur einen Benutzer für TELRENOR Vertragsverwaltung angelegt.\n";
 				msg += "Ein Wechsel des Benutzers ist daher nicht möglich.\n\n";
@@ -305,7 +305,7 @@ namespace TelreNor.Forms {
 			}
 			bool old_see_all = false;
 			bool new_see_all = false;
-			if (MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eDemo) {
+			if (MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eDemo) {
 				// The see_all right is only read for these two licence types; for all others both
 				// flags stay false.
 				DbHandler.DbResultObject xml = new DbHandler(MyGlobal.dbFilename).getUser(MyGlobal.actualUser);
@@ -317,7 +317,7 @@ namespace TelreNor.Forms {
 				this.Text = this.composeTitle();
 				// The title is recomposed for the new user; demo licences add the remaining days
 				// when they are known.
-				if (MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eDemo && _demo_remaining_days != int.MinValue) {
+				if (MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eDemo && _demo_remaining_days != int.MinValue) {
 					this.Text = this.composeTitle() + " (noch " + _demo_remaining_days.ToString() + " Tage lauffähig)";
 				} else {
 					this.Text = this.composeTitle();
@@ -326,7 +326,7 @@ namespace TelreNor.Forms {
 				// user.
 				MyGlobal.config.Config.LastUser = MyGlobal.actualUser;
 				MyGlobal.config.writeConfig();
-				if (MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.liz.Lizenz.LizType == EnumLizenzType.eDemo) {
+				if (MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eMandant || MyGlobal.Lizenz.Lizenz.LizType == EnumLizenzType.eDemo) {
 					DbHandler.DbResultObject xml_new = new DbHandler(MyGlobal.dbFilename).getUser(MyGlobal.actualUser);
 					new_see_all= xml_new.Document.DocumentElement.SelectSingleNode("./user/rights/see_all").InnerTextAsBool();
 					if (new_see_all) {
@@ -422,7 +422,7 @@ namespace TelreNor.Forms {
 				// Vertrag vom Client entfernen
 				if (mtn.ItemType == EnumItemType.ePerson) {
 					// Das gesamte Verzeichnis zur person löschen
-					_dbhdl.deletePerson(mtn.DatabaseId);
+					dbHandler.deletePerson(mtn.DatabaseId);
 					// Nach dem Löschen der Person, wird mit showGesamtliste() die Liste wieder neu aufgebaut.
 					showGesamtliste();
 					removeFromTree(mtn, false);
@@ -488,7 +488,7 @@ namespace TelreNor.Forms {
 			TreeViewHitTestInfo hit = treeView.HitTest(treeView.PointToClient(Control.MousePosition));
 			if (hit.Node != null) {
 				MyTreeNode mtn = (MyTreeNode)hit.Node;
-				_phdl.loadPanelInPnlWork(mtn);
+				panelHandler.loadPanelInPnlWork(mtn);
 				treeView.SelectedNode = hit.Node;
 				checkEnabled();
 
@@ -522,16 +522,16 @@ namespace TelreNor.Forms {
 			DlgParameter dlg = new DlgParameter();
 			// Das Property "Users" wird benötigt, um in den Benutzerprofilen die Verzeichnisnameänderung
 			// mit aueführen zu können.
-			dlg.Users = _dbhdl.getAllUsers();
+			dlg.Users = dbHandler.getAllUsers();
 			if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
 
 				if (dlg.HasChangedDatapath) {
 					// Da das Datenverzeichnis geändert wurde, muss das dbHanlder-Object neu geholt werden
-					_dbhdl = new DbHandler(MyGlobal.dbFilename);
+					dbHandler = new DbHandler(MyGlobal.dbFilename);
 				}
 
 				// 1. Benutzer auf Datei speichern. Zumindest in die aktuell (in den Optionen angegebene) user-Datei.
-				_dbhdl.writeAllUsers(dlg.Users);
+				dbHandler.writeAllUsers(dlg.Users);
 				// 2. Die User-Liste für die Lizenzbestimmung unter Windows geben lassen. Es darf niemand angezeigt werden, der als "isDeleted" gekennzeichnet ist.
 				RestoreFromExternHandler rfdhdl = new RestoreFromExternHandler();
 				rfdhdl.createExternUsersFile();
@@ -585,7 +585,7 @@ namespace TelreNor.Forms {
 						if (tn != null && tn.DatabaseId != null) {
 							// Reloading from storage rebuilds the tree in the new level mode; the
 							// person was saved just above so the reload holds any pending edits.
-							DbHandler.DbResultObject dbro = _dbhdl.getAllPersonen("WHERE id = '" + _dbhdl.maskId(tn.DatabaseId) + "'", null, null, null, true)[0];
+							DbHandler.DbResultObject dbro = dbHandler.getAllPersonen("WHERE id = '" + dbHandler.maskId(tn.DatabaseId) + "'", null, null, null, true)[0];
 							loadPersonFromXml(dbro.Document, dbro.DatabaseId, false);
 							// Nun auf den zuletzt ausgewählten Vertrag gehen.
 							if (tn_with_config != null) {
@@ -601,7 +601,7 @@ namespace TelreNor.Forms {
 			} else {
 				if (dlg.HasChangedDatapath) {
 					// Da das Datenverzeichnis geändert wurde, muss das dbHanlder-Object neu geholt werden
-					_dbhdl = new DbHandler(MyGlobal.dbFilename);
+					dbHandler = new DbHandler(MyGlobal.dbFilename);
 				}
 			}
 			dlg.Dispose();

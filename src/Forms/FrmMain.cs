@@ -1,7 +1,5 @@
 using TelreNor.Classes;
 using TelreNor.Creators;
-using TelreNor.Entities;
-using TelreNor.Forms.Modals;
 using TelreNor.Handler;
 using TelreNor.Helper;
 using TelreNor.Misc.Classes4All;

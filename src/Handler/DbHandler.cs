@@ -5,7 +5,7 @@ using TelreNor.Handler;
 using TelreNor.Helper;
 using TelreNor.LizService;
 using TelreNor.Misc.Classes4All;
-using TelreNor.Misc.CtlMiscThings.Enums;
+using static TelreNor.Misc.CtlMiscThings.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -448,7 +448,7 @@ namespace TelreNor.Handler
             {
                 XmlHandler xHdl = new XmlHandler();
 
-                XmlDocument doc = xHdl.createEmptyDoc(MyGlobal.APPNAME.Replace(" ", ""), MyGlobal.APPLICATION_VERSION_NUMBER, MyGlobal.APPLICATION_RELEASE_NUMBER);
+                XmlDocument doc = xHdl.createEmptyDoc(MyConst.APP_NAME.Replace(" ", ""), MyConst.APP_VERSION, MyConst.APP_RELEASE);
 
                 XmlNode userNode = doc.CreateElement("user");
                 doc.DocumentElement.AppendChild(userNode);
@@ -788,8 +788,8 @@ namespace TelreNor.Handler
                     // After a restore the update is not reported to the server.
                     if (!cameFromDataRestore)
                     {
-                        reportUpdateToServer(MyGlobal.APPLICATION_VERSION_NUMBER,
-                                             MyGlobal.APPLICATION_RELEASE_NUMBER);
+                        reportUpdateToServer(MyConst.APP_VERSION,
+                                             MyConst.APP_RELEASE);
                     }
                 }
                 else if ((dbVersionNumber > appVersionNumber) ||
@@ -797,7 +797,7 @@ namespace TelreNor.Handler
                 {
                     string msg = "Die Datenbankstruktur wurde mit einer neueren Programmversion ";
                     msg = msg + "erstellt. Bitte überprüfen Sie, ob auf allen Ihren Arbeitsplätzen die ";
-                    msg = msg + "gleiche Version von " + MyGlobal.APPNAME + " eingesetzt wird.\n\n";
+                    msg = msg + "gleiche Version von " + MyConst.APP_NAME + " eingesetzt wird.\n\n";
                     msg = msg + "Das Programm wird beendet.";
                     MessageBox.Show(msg, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // Returns false so the caller can stop; the database is left untouched when it
@@ -915,7 +915,7 @@ namespace TelreNor.Handler
 
                 z = myCommand.ExecuteNonQuery();
 
-                // am Ende wird die Versionsnummer des Dokument zu MyGlobal.APPLICATION_VERSION_NUMBER gemacht und
+                // am Ende wird die Versionsnummer des Dokument zu MyConst.APP_VERSION gemacht und
                 // gespeichert
                 List<DbResultObject> pers = getAllPersonen(null, null, con, trans);
 
@@ -924,7 +924,7 @@ namespace TelreNor.Handler
                     // After any upgrade every person document is stamped with the current app
                     // version and release "1", whether or not a step changed it.
                     dro.Document.DocumentElement.SetAttribute("release", "1");
-                    dro.Document.DocumentElement.SetAttribute("version", MyGlobal.APPLICATION_VERSION_NUMBER);
+                    dro.Document.DocumentElement.SetAttribute("version", MyConst.APP_VERSION);
 
                     // With the outer connection and transaction, savePerson neither commits nor
                     // closes; the commit at line 854 covers all rows at once.
@@ -1157,7 +1157,7 @@ namespace TelreNor.Handler
                 // The timeout is 3000 ms and any failure is swallowed, so an unreachable server
                 // never stops the upgrade.
                 service.Timeout = 3000;
-                service.reportUpdateInstallation("YOUR-APP-ID", appVersion, appRelease, MyGlobal.liz.Lizenz.LizKey);
+                service.reportUpdateInstallation("YOUR-APP-ID", appVersion, appRelease, MyGlobal.Lizenz.Lizenz.LizKey);
             }
             catch (Exception)
             {
@@ -1340,7 +1340,7 @@ namespace TelreNor.Handler
 
         private void doUpdateFrom1004To1101(OleDbConnection con, OleDbTransaction trans)
         {
-            if (MyGlobal.liz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
+            if (MyGlobal.Lizenz.Lizenz.LizType == MyEnums.EnumLizenzType.eMandant)
             {
                 string msg = "Business heißt jetzt Mandant\n\n";
                 msg = msg + "Die bisherige Business - Version wird ab sofort umbenannt in Mandant - Version.\n";

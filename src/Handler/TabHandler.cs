@@ -204,7 +204,7 @@ namespace TelreNor.Handler
 			// loses its image.
 			int imgIndex = -1;
 
-			if (MyGlobal.config.Config.TabPageSymbols)
+			if (Classes.MyGlobal.config.Config.TabPageSymbols)
 			{
 				if (pageIndex > 0)
 				{

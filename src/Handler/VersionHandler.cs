@@ -16,7 +16,7 @@ namespace TelreNor.Handler
         public bool checkPerson()
 		{
 			// Checked against the person count allowed by the current licence type.
-			return checkPerson(getAllowedPersonCount(MyGlobal.liz.Lizenz.LizType));
+			return checkPerson(getAllowedPersonCount(MyGlobal.Lizenz.Lizenz.LizType));
 		}
 
         public int getAllowedPersonCount(MyEnums.EnumLizenzType lizType)
@@ -55,10 +55,10 @@ namespace TelreNor.Handler
 			
 			// Uses >= because this runs before a person is added; for example a family licence
 			// with 6 persons already stored blocks the 7th.
-			if (dbh.getPersonenCount(runAsTransaction: false) >= count)
+			if (dbh.getPersonenCount(false) >= count)
 			{
 				string msg = "Versionsbeschränkung! \n";
-				msg += "In der " + new MapHelper().mapLizenzTypeToString(MyGlobal.liz.Lizenz.LizType) + " von TELRENOR Vertragsverwaltung sind nur ";
+				msg += "In der " + new MapHelper().mapLizenzTypeToString(MyGlobal.Lizenz.Lizenz.LizType) + " von TELRENOR Vertragsverwaltung sind nur ";
 				msg += count.ToString() + " Vertragsnehmer zulässig.\n\n";
                 msg += "Möchten Sie auf eine größere Version umsteigen?\n";
 

@@ -110,10 +110,10 @@ namespace TelreNor.Helper {
                             uret = true;
                         }
                         break;
-                    case EnumItemType.eHausrat:         //bis
-                    case EnumItemType.eUnfall:
-                    case EnumItemType.eMotorVertrag:
-                    case EnumItemType.ePrivatHaftpflicht:
+                    case EnumItemType.eHausratversicherung:       //bis
+                    case EnumItemType.eUnfallversicherungPrivat:
+                    case EnumItemType.eKfzVersicherung:
+                    case EnumItemType.eHaftpflichtversicherungPrivat:
                         string strGueltigBis = xNodeVertrag.SelectSingleNode("./basisdaten/gueltig_bis").InnerTextAsDateOrEmpty();
                         // An empty valid-until date means open-ended; otherwise the contract runs
                         // through that day inclusive.

@@ -59,28 +59,28 @@ namespace TelreNor.Helper {
                 int iDiff=cmdX.Height-iCurrHeight;
                 // The height growth is recorded per window handle, so later resizing starts from
                 // the enlarged size; reading Handle creates the handle if it does not exist yet.
-                getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
+                Misc.CtlMiscThings.ResizeHandler.getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
             }
             ls=findControlsByType(ctl, new List<Control>(), typeof(CtlDateEntry));
             foreach(CtlDateEntry cmdX in ls) {
                 int iCurrHeight=cmdX.Height;
                 doAdaptHeight(cmdX, obj);
                 int iDiff=cmdX.Height-iCurrHeight;
-                getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
+                Misc.CtlMiscThings.ResizeHandler.getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
             }
             ls=findControlsByType(ctl, new List<Control>(), typeof(CtlTimeEntry));
             foreach(CtlTimeEntry cmdX in ls) {
                 int iCurrHeight=cmdX.Height;
                 doAdaptHeight(cmdX, obj);
                 int iDiff=cmdX.Height-iCurrHeight;
-                getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
+                Misc.CtlMiscThings.ResizeHandler.getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
             }
             ls=findControlsByType(ctl, new List<Control>(), typeof(CtlMonthYear));
             foreach(CtlMonthYear cmdX in ls) {
                 int iCurrHeight=cmdX.Height;
                 doAdaptHeight(cmdX, obj);
                 int iDiff=cmdX.Height-iCurrHeight;
-                getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
+                Misc.CtlMiscThings.ResizeHandler.getInstance().addAdaptToHeightToBaseValuesByHandle(cmdX.Handle, iDiff);
             }
         }
     }
