@@ -22,29 +22,3 @@ namespace TelreNor.Panels
         public void loadVertragInTree(XmlNode vertrag) { throw new NotImplementedException(); }
     }
 }
-
-namespace TelreNor.Handler
-{
-    public class MandantenHandler
-    {
-        public void checkSeeAll(ref List<DbHandler.DbResultObject> lst) { throw new NotImplementedException(); }
-        public void addUserAttribute(XmlDocument doc, TreeNode node) { throw new NotImplementedException(); }
-        public void removeUserAttribute(XmlDocument doc) { throw new NotImplementedException(); }
-        public void removeDeletedUsers(List<string> users) { throw new NotImplementedException(); }
-        public void changeUsername(List<string> users) { throw new NotImplementedException(); }
-    }
-}
-
-namespace TelreNor.Forms
-{
-    public class DlgOwnName : Form
-    {
-        public DlgOwnName(bool isCategory) { throw new NotImplementedException(); }
-        public string OwnName { get; set; }
-    }
-    public class DlgMoveTreeNode : Form
-    {
-        public MyTreeNode TreeNode { get; set; }
-        public int NewPosition { get { throw new NotImplementedException(); } }
-    }
-}

@@ -539,6 +539,15 @@ namespace TelreNor.Forms {
 				MyGlobal.config.deleteDeletedUsersConfig(dlg.ListDeletedUsers);
 				// Alle geänderten Benutzernamen in der Konfigurationsdatei austauschen
 				MyGlobal.config.changeChangedUsersConfig(dlg.ListChangedUsers);
+				// Hat der angemeldete Benutzer seinen Namen geändert, gilt sofort der neue Name.
+				foreach (string change in dlg.ListChangedUsers) {
+					string[] names = change.Split('|');
+					if (names[0].Equals(MyGlobal.actualUser)) {
+						this.Text = this.Text.Replace("(Aktueller Benutzer: " + names[0] + ")", "(Aktueller Benutzer: " + names[1] + ")");
+						MyGlobal.actualUser = names[1];
+						MyGlobal.config.Config.LastUser = names[1];
+					}
+				}
 				MyGlobal.config.writeConfig();
 
 				// 3. Die Verzeichnisse der Benutzer jetzt noch ändern.
@@ -555,6 +564,7 @@ namespace TelreNor.Forms {
 						lhdl.IsLogAvailable = false;
 					} else {
 						lhdl.IsLogAvailable = dlg.IsLogActivated;
+						lhdl.LogLevel = LogHandler.EnumLogLevel.eAll;
 						lhdl.createControlFile(true, LogHandler.EnumLogLevel.eAll);
 					}
 				}

@@ -17,9 +17,10 @@ namespace TelreNor.Handler
 
         private readonly byte[] _key;
 
-        public CryptHandler()
+        // Without a pass phrase the one of the database (DbHandler.getPassPhrase) is used.
+        public CryptHandler(string passPhrase = null)
         {
-            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(DbHandler.getPassPhrase(), SALT, ITERATIONS))
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(passPhrase ?? DbHandler.getPassPhrase(), SALT, ITERATIONS))
             {
                 _key = kdf.GetBytes(32);
             }
