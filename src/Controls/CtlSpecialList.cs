@@ -38,6 +38,7 @@ namespace TelreNor.Controls
         private readonly List<CtlRow> _rows = new List<CtlRow>();
         private CtlRow _selectedRow;
         private string _headingTitle;
+        private EnumListType _listType;
 
         public CtlSpecialList()
         {
@@ -62,7 +63,25 @@ namespace TelreNor.Controls
 
         #region Getter/Setter
 
-        public EnumListType ListType { get; set; }
+        /// <summary>
+        /// Die beiden Listen der Auswertung bekommen mit ihrem Typ ihren RowBuilder.
+        /// </summary>
+        public EnumListType ListType
+        {
+            get { return _listType; }
+            set
+            {
+                _listType = value;
+                if (value == EnumListType.eReportingPersonen)
+                {
+                    new RowBuilderReportingPersonen(this);
+                }
+                else if (value == EnumListType.eReportingVertraege)
+                {
+                    new RowBuilderReportingVertraege(this);
+                }
+            }
+        }
 
         public bool CanDuplicate { get; set; }
 

@@ -77,6 +77,8 @@ namespace TelreNor.Forms
             }
 
             if (filter.Length > 0) { tree.ExpandAll(); }
+            // Bleibt nur eine Vertragsart übrig, ist sie gleich gewählt (Übernehmen mit Enter).
+            if (tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 1) { tree.SelectedNode = tree.Nodes[0].Nodes[0]; }
             tree.EndUpdate();
             tree_AfterSelect(null, null);
         }

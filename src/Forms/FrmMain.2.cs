@@ -457,18 +457,19 @@ namespace TelreNor.Forms
       {
         // The index is taken from the first existing category whose configured position is
         // greater. For existing positions 1, 4 and 7 and a new category at 5, it is inserted at
-        // index 2, before 7. If none is greater, the configured position itself is passed on.
+        // index 2, before 7. If none is greater, it is added at the end.
         int desiredPosition = categoryHelper.getCategoryPosition(actualCategory);
+        int index = Int32.MinValue;
         for (int i = 0; i < treeView.Nodes[0].Nodes.Count; i++)
         {
           int iPos = categoryHelper.getCategoryPosition(((MyTreeNode)treeView.Nodes[0].Nodes[i]).CategoryType);
           if (iPos > desiredPosition)
           {
-            desiredPosition = i;
+            index = i;
             break;
           }
         }
-        nCategory = this.addCategory(actualCategory, desiredPosition);
+        nCategory = this.addCategory(actualCategory, index);
       }
 
       return nCategory;

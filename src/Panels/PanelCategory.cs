@@ -55,6 +55,7 @@ namespace TelreNor.Panels
                 _lst.Items.Add(item);
             }
             _lst.EndUpdate();
+            doResize();
         }
 
         public override void doResize()

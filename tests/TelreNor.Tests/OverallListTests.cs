@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using TelreNor.Classes;
+using TelreNor.Controls;
+using TelreNor.Forms;
 using TelreNor.Handler;
+using TelreNor.Panels;
 using TelreNor.Misc.Classes4All;
 using Xunit;
 
@@ -38,6 +43,11 @@ namespace TelreNor.Tests
             dbh.writeAllUsers(users);
         }
 
+        private static void invoke(FrmMain frm, string method)
+        {
+            typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
+        }
+
         private static string owner(DbHandler dbh, string id)
         {
             return dbh.getPerson(id).DocumentElement.SelectSingleNode("./person").GetAttributeValueAsString("user");
@@ -66,27 +76,59 @@ namespace TelreNor.Tests
         }
 
         [Fact]
-        public void UserAttributeKeepsStoredOwnerAndIsStrippedAfterSave()
+        public void SavingAddsTheOwnerOnlyToTheStoredRow()
         {
             TestEnv.NewDataFolder();
             DbHandler dbh = new DbHandler(MyGlobal.dbFilename);
-            MandantenHandler mhdl = new MandantenHandler();
-
-            // a new person belongs to the user who saves it
             MyGlobal.actualUser = "Hans";
-            XmlDocument doc = personDoc("Neu", null);
-            mhdl.addUserAttribute(doc, new MyTreeNode());
-            string id = dbh.savePerson(doc, null);
-            mhdl.removeUserAttribute(doc);
-            Assert.Equal("Hans", owner(dbh, id));
-            Assert.Null(doc.DocumentElement.SelectSingleNode("./person").Attributes["user"]);
+            using (FrmMain frm = new FrmMain())
+            {
+                // a new person belongs to the user who saves it
+                frm.loadPersonFromXml(personDoc("Neu", null), null, false);
+                frm.savePerson();
+                string id = frm.TreeHandler.getSelectedPerson().DatabaseId;
+                Assert.Equal("Hans", owner(dbh, id));
+                Assert.False(frm.hasSomethingToStore());
 
-            // a stored person keeps its owner when another user saves it
-            MyGlobal.actualUser = "Administrator";
-            doc = personDoc("Neu", null);
-            mhdl.addUserAttribute(doc, new MyTreeNode() { DatabaseId = id });
-            dbh.savePerson(doc, id);
-            Assert.Equal("Hans", owner(dbh, id));
+                // loaded without the attribute; another user saving keeps the stored owner
+                MyGlobal.actualUser = "Administrator";
+                frm.loadPersonFromXml(dbh.getPerson(id), id, false);
+                Assert.Null(frm.createXml().DocumentElement.SelectSingleNode("./person/@user"));
+                Assert.False(frm.hasSomethingToStore());
+                frm.savePerson();
+                Assert.Equal("Hans", owner(dbh, id));
+            }
+        }
+
+        [Fact]
+        public void LastStateLoadsThePersonAndContractFromTheOverallList()
+        {
+            TestEnv.NewDataFolder();
+            DbHandler dbh = new DbHandler(MyGlobal.dbFilename);
+            dbh.savePerson(personDoc("Erster", "Administrator", "11111111-1111-1111-1111-111111111111"), null);
+            string id = dbh.savePerson(personDoc("Zweiter", "Administrator", "22222222-2222-2222-2222-222222222222", "33333333-3333-3333-3333-333333333333"), null);
+            ConfigHandler.ConfigUserObject cuo = MyGlobal.config.Config.getUserObject4ActualUser();
+            cuo.LastSelectedPerson = id;
+            cuo.LastSelectedVertrag = "33333333-3333-3333-3333-333333333333";
+            using (FrmMain frm = new FrmMain())
+            {
+                invoke(frm, "showGesamtliste");
+                Panel pnlWork = (Panel)frm.Controls.Find("pnlWork", true)[0];
+                PanelGesamtliste p = (PanelGesamtliste)pnlWork.Controls[0];
+                Assert.Equal(2, ((CtlSpecialList)Sys.findCtlListSpecial(p)[1]).getRowCount());
+
+                invoke(frm, "loadLastState");
+                Assert.Equal(id, frm.TreeHandler.getSelectedPerson().DatabaseId);
+                Assert.Equal(2, frm.TreeHandler.collectVertraege().Count);
+                Assert.Equal("33333333-3333-3333-3333-333333333333", frm.TreeHandler.getSelectedVertrag().DatabaseId);
+
+                // back in the list, the tree's selection is preselected with the person's contracts
+                invoke(frm, "showGesamtliste");
+                p = (PanelGesamtliste)pnlWork.Controls[0];
+                Assert.Equal(id, ((DbHandler.DbResultObject)p.getSelectedPerson().Tag).DatabaseId);
+                Assert.Equal("33333333-3333-3333-3333-333333333333", ((XmlNode)p.getSelectedVertrag().Tag).Attributes["id"].Value);
+                Assert.Equal(2, ((CtlSpecialList)Sys.findCtlListSpecial(p)[0]).getRowCount());
+            }
         }
 
         [Fact]

@@ -164,6 +164,20 @@ namespace TelreNor.Tests
         }
 
         [Fact]
+        public void DeleteInListRemovesOnlyTheSelectedRow()
+        {
+            TestEnv.NewDataFolder();
+            PanelBase p = (PanelBase)new PanelCreator().createPanel(MyEnums.EnumItemType.ePerson);
+            CtlSpecialList lst = (CtlSpecialList)field(p, "termine");
+            lst.setXmlValue("<liste>" + TERMIN + TERMIN.Replace("pos=\"1\"", "pos=\"2\"").Replace("Kündigen", "Zahlen") + "</liste>");
+            lst.selectFirstRow();
+            p.DeleteInList(lst, false);
+            XmlNode termin = write(p, MyEnums.EnumItemType.ePerson).SelectSingleNode("./termine/liste");
+            Assert.Equal(1, termin.ChildNodes.Count);
+            Assert.Equal("Zahlen", termin.SelectSingleNode("./termin[@pos='1']/bezeichnung").InnerText);
+        }
+
+        [Fact]
         public void RunningOrEndedFollowsStatusOrTheDatesOfTheType()
         {
             TestEnv.NewDataFolder();
@@ -209,6 +223,25 @@ namespace TelreNor.Tests
             List<XmlNode> sorted = doc.DocumentElement.SelectNodes("./vertrag").SortByAttribute("pos");
             sorted.Sort(new TreeViewHandler.MyTwoLevelDesignComparator());
             Assert.Equal(new[] { "3", "2", "10", "1" }, sorted.Select(n => n.Attributes["pos"].Value));
+        }
+
+        [Fact]
+        public void NewContractsGetTheirCategoryNodeInCategoryOrder()
+        {
+            TestEnv.NewDataFolder();
+            MyGlobal.config.Config.TreeViewThreeLevels = true;
+            using (FrmMain frm = new FrmMain())
+            {
+                frm.addPerson(null, null, true);
+                foreach (MyEnums.EnumItemType t in new[] { MyEnums.EnumItemType.eImpfbuch, MyEnums.EnumItemType.eStromvertrag, MyEnums.EnumItemType.eKfzVersicherung,
+                                                           MyEnums.EnumItemType.eGirokonto, MyEnums.EnumItemType.eGasvertrag })
+                    frm.addVertrag(t, null, true, frm.getOrInsertCategory(t));
+
+                TreeNodeCollection categories = ((TreeView)frm.Controls.Find("treeView", true)[0]).Nodes[0].Nodes;
+                Assert.Equal(new[] { MyEnums.EnumCategoryType.eVersicherungen, MyEnums.EnumCategoryType.eBank, MyEnums.EnumCategoryType.eVersorgungAbgaben, MyEnums.EnumCategoryType.eDokumente },
+                             categories.Cast<MyTreeNode>().Select(n => n.CategoryType).ToArray());
+                Assert.Equal(2, categories[2].Nodes.Count);
+            }
         }
 
         [Fact]
