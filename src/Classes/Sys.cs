@@ -218,9 +218,21 @@ namespace TelreNor.Classes
             return found;
         }
 
+        // Nur die Listen der gewählten Seiten: die Tasten des Hauptfensters gelten der Liste, die man sieht.
         public static List<Control> findCtlListSpecial(Control root)
         {
-            return findControlsByType(root, new List<Control>(), typeof(CtlSpecialList));
+            return findControlsByType(root, new List<Control>(), typeof(CtlSpecialList)).FindAll(c => isOnSelectedPage(c, root));
+        }
+
+        private static bool isOnSelectedPage(Control ctl, Control root)
+        {
+            for (Control c = ctl; c != null && c != root; c = c.Parent)
+            {
+                TabControl tab = c.Parent as TabControl;
+                if (c is TabPage && tab != null && tab.SelectedTab != c)
+                    return false;
+            }
+            return true;
         }
 
         // Verteilt die Schaltflächen mittig nebeneinander in ihrem Container.

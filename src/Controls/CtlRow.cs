@@ -305,6 +305,15 @@ namespace TelreNor.Controls
             }
         }
 
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (this.OwnerList != null)
+            {
+                this.OwnerList.onRowDoubleClicked(this);
+            }
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);

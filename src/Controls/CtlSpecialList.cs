@@ -103,6 +103,11 @@ namespace TelreNor.Controls
 
         public event EventHandler<CtlSpecialListEventArgs> RowClicked;
 
+        /// <summary>
+        /// Doppelklick auf eine Zeile (sie ist dann die markierte Zeile).
+        /// </summary>
+        public event EventHandler RowDoubleClicked;
+
         #endregion
 
         #region Public methods
@@ -305,6 +310,15 @@ namespace TelreNor.Controls
         internal void onRowClicked(CtlRow row)
         {
             selectRow(row, true);
+        }
+
+        internal void onRowDoubleClicked(CtlRow row)
+        {
+            if (RowDoubleClicked != null)
+            {
+                selectRow(row, false);
+                RowDoubleClicked(this, EventArgs.Empty);
+            }
         }
 
         #endregion

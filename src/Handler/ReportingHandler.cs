@@ -83,20 +83,6 @@ namespace TelreNor.Handler
             return hasData ? job : null;
         }
 
-        /// <summary>
-        /// Der Betrag umgerechnet von der Zahlungsweise des Vertrags auf das Intervall, z. B.
-        /// 10 EUR vierteljährlich = 40 EUR jährlich; null bei unbekannter Zahlungsweise.
-        /// </summary>
-        private decimal? convertBetrag(decimal betrag, string zahlungsweise, string intervall)
-        {
-            int proJahr = _mh.mapIntervallToDeviderMonthCount(zahlungsweise);
-            if (proJahr < 0)
-            {
-                return null;
-            }
-            return Math.Round(betrag * proJahr * _mh.mapIntervallToMonthCount(intervall) / 12m, 2);
-        }
-
         #endregion
 
         #region Private methods
@@ -156,6 +142,20 @@ namespace TelreNor.Handler
         private string getZahlungsweise(XmlNode vertrag)
         {
             return vertrag.SelectSingleNode("./basisdaten/zahlungsweise").GetAttributeValueAsString("item");
+        }
+
+        /// <summary>
+        /// Der Betrag umgerechnet von der Zahlungsweise des Vertrags auf das Intervall, z. B.
+        /// 10 EUR vierteljährlich = 40 EUR jährlich; null bei unbekannter Zahlungsweise.
+        /// </summary>
+        private decimal? convertBetrag(decimal betrag, string zahlungsweise, string intervall)
+        {
+            int proJahr = _mh.mapIntervallToDeviderMonthCount(zahlungsweise);
+            if (proJahr < 0)
+            {
+                return null;
+            }
+            return Math.Round(betrag * proJahr * _mh.mapIntervallToMonthCount(intervall) / 12m, 2);
         }
 
         private string formatBetrag(decimal d)

@@ -154,7 +154,9 @@ namespace TelreNor.Panels
 
         protected CtlSpecialList addTerminePage()
         {
-            return addListPage("Termine", "termine", "termin", "datum", "bezeichnung", "bemerkung");
+            CtlSpecialList lst = addListPage("Termine", "termine", "termin", "datum", "bezeichnung", "bemerkung");
+            new TerminListHandler(this, lst);
+            return lst;
         }
 
         protected CtlBemerkung addNotesPage()

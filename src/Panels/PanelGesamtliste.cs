@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using TelreNor.Builders;
@@ -26,6 +25,10 @@ namespace TelreNor.Panels
         private RowBuilderGesamtlistePersonen _rbPersonen;
         private DbHandler _dbhdl = new DbHandler(MyGlobal.dbFilename);
 
+        // Die Person, deren Verträge rechts stehen; beim Wählen Zeile für Zeile wird nicht gefüllt.
+        private CtlRow _shownPerson;
+        private bool _noFill;
+
         #endregion
 
         #region methods
@@ -42,7 +45,14 @@ namespace TelreNor.Panels
         {
             lstVertraege.setXmlValue(null);
             lstPersonen.setXmlValue(null);
+            _shownPerson = null;
             _rbPersonen.doBuildRowsCustomLoad(_dbhdl.getAllPersonenSorted(true));
+            // Auch Tastatur und Suche wählen eine Person (ohne RowClicked); die markierte Zeile
+            // wird dabei neu gezeichnet.
+            for (int i = 0; i < lstPersonen.getRowCount(); i++)
+            {
+                lstPersonen.getRow(i).Invalidated += new InvalidateEventHandler(rowPerson_Invalidated);
+            }
         }
 
         /// <summary>
@@ -67,9 +77,11 @@ namespace TelreNor.Panels
             if (string.IsNullOrEmpty(id)) { return; }
 
             CtlRow row = findRow(lstPersonen, r => id.Equals(((DbHandler.DbResultObject)r.Tag).DatabaseId));
-            if (row != null && row != lstPersonen.getSelectedRow())
+            if (row != null)
             {
+                _noFill = true;
                 selectRow(lstPersonen, row);
+                _noFill = false;
                 fillVertraege();
             }
         }
@@ -158,8 +170,9 @@ namespace TelreNor.Panels
 
         private void fillVertraege()
         {
-            DbHandler.DbResultObject dro = (DbHandler.DbResultObject)lstPersonen.getSelectedRow().Tag;
-            lstVertraege.setXmlValue(dro.Document.DocumentElement.SelectSingleNode("./person").InnerXml);
+            if (lstPersonen.getSelectedRow() == _shownPerson) { return; }
+            _shownPerson = lstPersonen.getSelectedRow();
+            lstVertraege.setXmlValue(_shownPerson == null ? null : ((DbHandler.DbResultObject)_shownPerson.Tag).Document.DocumentElement.SelectSingleNode("./person").InnerXml);
         }
 
         private CtlRow findRow(CtlSpecialList lst, Predicate<CtlRow> match)
@@ -200,6 +213,14 @@ namespace TelreNor.Panels
         private void lstPersonen_RowClicked(object sender, CtlSpecialList.CtlSpecialListEventArgs e)
         {
             fillVertraege();
+        }
+
+        private void rowPerson_Invalidated(object sender, InvalidateEventArgs e)
+        {
+            if (!_noFill)
+            {
+                fillVertraege();
+            }
         }
 
         private void rowPerson_DoubleClick(object sender, EventArgs e)

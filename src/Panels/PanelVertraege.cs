@@ -6,7 +6,7 @@ using static TelreNor.Misc.CtlMiscThings.Enums;
 // Programm für die jeweilige Art ausliest (Anzeigefelder, Laufzeit, Gruppen).
 namespace TelreNor.Panels
 {
-    public class PanelLebensversicherung : PanelVertragBase
+    public partial class PanelLebensversicherung : PanelVertragBase
     {
         public PanelLebensversicherung() : base(MyEnums.EnumItemType.eLebensversicherung) { }
         protected override void addArtPartner(FieldBuilder b) { addArtPartnerBetrag(b, "Versicherungssumme", "versicherungssumme"); }
@@ -26,9 +26,9 @@ namespace TelreNor.Panels
         protected override void addLaufzeit(FieldBuilder b) { addLaufzeitGueltigBis(b); }
     }
 
-    public class PanelStromvertrag : PanelVertragBase, IQuickVertrag { public PanelStromvertrag() : base(MyEnums.EnumItemType.eStromvertrag) { } }
-    public class PanelGirokonto : PanelVertragBase, IQuickVertrag { public PanelGirokonto() : base(MyEnums.EnumItemType.eGirokonto) { } }
-    public class PanelKreditkarte : PanelVertragBase, IQuickVertrag { public PanelKreditkarte() : base(MyEnums.EnumItemType.eKreditkarte) { } }
+    public partial class PanelStromvertrag : PanelVertragBase, IQuickVertrag { public PanelStromvertrag() : base(MyEnums.EnumItemType.eStromvertrag) { } }
+    public partial class PanelGirokonto : PanelVertragBase, IQuickVertrag { public PanelGirokonto() : base(MyEnums.EnumItemType.eGirokonto) { } }
+    public partial class PanelKreditkarte : PanelVertragBase, IQuickVertrag { public PanelKreditkarte() : base(MyEnums.EnumItemType.eKreditkarte) { } }
     public class PanelGebauedeversicherung : PanelVertragBase { public PanelGebauedeversicherung() : base(MyEnums.EnumItemType.eGebaeudeversicherung) { } }
     public class PanelBausparvertrag : PanelVertragBase
     {
@@ -36,7 +36,7 @@ namespace TelreNor.Panels
         protected override void addArtPartner(FieldBuilder b) { addArtPartnerBetrag(b, "Bausparsumme", "bausparsumme"); }
     }
 
-    public class PanelGasvertrag : PanelVertragBase, IQuickVertrag { public PanelGasvertrag() : base(MyEnums.EnumItemType.eGasvertrag) { } }
+    public partial class PanelGasvertrag : PanelVertragBase, IQuickVertrag { public PanelGasvertrag() : base(MyEnums.EnumItemType.eGasvertrag) { } }
     public class PanelMobilvertrag : PanelVertragBase, IQuickVertrag
     {
         public PanelMobilvertrag() : base(MyEnums.EnumItemType.eMobilvertrag) { }
@@ -87,7 +87,7 @@ namespace TelreNor.Panels
         protected override void addArtPartner(FieldBuilder b) { addArtPartnerBetrag(b, "Guthaben", "guthaben"); }
     }
 
-    public class PanelWertpapierdepot : PanelVertragBase { public PanelWertpapierdepot() : base(MyEnums.EnumItemType.eWertpapierdepot) { } }
+    public partial class PanelWertpapierdepot : PanelVertragBase { public PanelWertpapierdepot() : base(MyEnums.EnumItemType.eWertpapierdepot) { } }
     public class PanelBerufsunfaehigkeitsversicherung : PanelVertragBase { public PanelBerufsunfaehigkeitsversicherung() : base(MyEnums.EnumItemType.eBerufsunfaehigkeitsversicherung) { } }
     public class PanelUnfallversicherungPrivat : PanelVertragBase
     {
@@ -98,10 +98,10 @@ namespace TelreNor.Panels
 
     public class PanelKrankenversicherungGesetzlich : PanelVertragBase { public PanelKrankenversicherungGesetzlich() : base(MyEnums.EnumItemType.eKrankenversicherungGesetzlich) { } }
     public class PanelKrankenversicherungPrivat : PanelVertragBase { public PanelKrankenversicherungPrivat() : base(MyEnums.EnumItemType.eKrankenversicherungPrivat) { } }
-    public class PanelKrankenzusatzversicherung : PanelVertragBase { public PanelKrankenzusatzversicherung() : base(MyEnums.EnumItemType.eKrankenzusatzversicherung) { } }
-    public class PanelZahnzusatzversicherung : PanelVertragBase { public PanelZahnzusatzversicherung() : base(MyEnums.EnumItemType.eZahnzusatzversicherung) { } }
-    public class PanelKrankenversicherungAusland : PanelVertragBase { public PanelKrankenversicherungAusland() : base(MyEnums.EnumItemType.eKrankenversicherungAusland) { } }
-    public class PanelWasserversorgung : PanelVertragBase { public PanelWasserversorgung() : base(MyEnums.EnumItemType.eWasserversorgung) { } }
+    public partial class PanelKrankenzusatzversicherung : PanelVertragBase { public PanelKrankenzusatzversicherung() : base(MyEnums.EnumItemType.eKrankenzusatzversicherung) { } }
+    public partial class PanelZahnzusatzversicherung : PanelVertragBase { public PanelZahnzusatzversicherung() : base(MyEnums.EnumItemType.eZahnzusatzversicherung) { } }
+    public partial class PanelKrankenversicherungAusland : PanelVertragBase { public PanelKrankenversicherungAusland() : base(MyEnums.EnumItemType.eKrankenversicherungAusland) { } }
+    public partial class PanelWasserversorgung : PanelVertragBase { public PanelWasserversorgung() : base(MyEnums.EnumItemType.eWasserversorgung) { } }
     public class PanelPersonalausweis : PanelVertragBase { public PanelPersonalausweis() : base(MyEnums.EnumItemType.ePersonalausweis) { } }
     public class PanelReisepass : PanelVertragBase { public PanelReisepass() : base(MyEnums.EnumItemType.eReisepass) { } }
     public class PanelAuslaendischesAusweisdokument : PanelVertragBase { public PanelAuslaendischesAusweisdokument() : base(MyEnums.EnumItemType.eAuslaendischesAusweisdokument) { } }
@@ -157,7 +157,7 @@ namespace TelreNor.Panels
     public class PanelSonstigesMedienAbo : PanelVertragBase { public PanelSonstigesMedienAbo() : base(MyEnums.EnumItemType.eSonstigesMedienAbo) { } }
     public class PanelSonstigeVersicherung : PanelVertragBase { public PanelSonstigeVersicherung() : base(MyEnums.EnumItemType.eSonstigeVersicherung) { } }
     public class PanelSonstigesBankgeschaeft : PanelVertragBase { public PanelSonstigesBankgeschaeft() : base(MyEnums.EnumItemType.eSonstigesBankgeschaeft) { } }
-    public class PanelSonstigerVersorgungsvertrag : PanelVertragBase { public PanelSonstigerVersorgungsvertrag() : base(MyEnums.EnumItemType.eSonstigerVersorgungsvertrag) { } }
+    public partial class PanelSonstigerVersorgungsvertrag : PanelVertragBase { public PanelSonstigerVersorgungsvertrag() : base(MyEnums.EnumItemType.eSonstigerVersorgungsvertrag) { } }
     public class PanelStreaming : PanelVertragBase, IQuickVertrag { public PanelStreaming() : base(MyEnums.EnumItemType.eStreaming) { } }
     public class PanelKfzLeasingvertrag : PanelVertragBase { public PanelKfzLeasingvertrag() : base(MyEnums.EnumItemType.eKfzLeasingvertrag) { } }
     public class PanelRentenausweis : PanelVertragBase { public PanelRentenausweis() : base(MyEnums.EnumItemType.eRentenausweis) { } }
@@ -175,8 +175,8 @@ namespace TelreNor.Panels
     public class PanelSonstigeAbgabe : PanelVertragBase { public PanelSonstigeAbgabe() : base(MyEnums.EnumItemType.eSonstigeAbgabe) { } }
     public class PanelSonstigerKommunikationsvertrag : PanelVertragBase { public PanelSonstigerKommunikationsvertrag() : base(MyEnums.EnumItemType.eSonstigerKommunikationsvertrag) { } }
     public class PanelRechtsschutzversicherung : PanelVertragBase { public PanelRechtsschutzversicherung() : base(MyEnums.EnumItemType.eRechtsschutzversicherung) { } }
-    public class PanelRentenversicherungPrivat : PanelVertragBase { public PanelRentenversicherungPrivat() : base(MyEnums.EnumItemType.eRentenversicherungPrivat) { } }
-    public class PanelRentenversicherungFondsgebunden : PanelVertragBase { public PanelRentenversicherungFondsgebunden() : base(MyEnums.EnumItemType.eRentenversicherungFondsgebunden) { } }
+    public partial class PanelRentenversicherungPrivat : PanelVertragBase { public PanelRentenversicherungPrivat() : base(MyEnums.EnumItemType.eRentenversicherungPrivat) { } }
+    public partial class PanelRentenversicherungFondsgebunden : PanelVertragBase { public PanelRentenversicherungFondsgebunden() : base(MyEnums.EnumItemType.eRentenversicherungFondsgebunden) { } }
     public class PanelHundesteuer : PanelVertragBase { public PanelHundesteuer() : base(MyEnums.EnumItemType.eHundesteuer) { } }
     public class PanelImpfbuch : PanelVertragBase
     {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Xml;
 using TelreNor.Classes;
+using TelreNor.Classes.Interfaces;
 using TelreNor.Misc.Classes4All;
 using static TelreNor.Misc.CtlMiscThings.Enums;
 
@@ -10,7 +11,7 @@ namespace TelreNor.Panels
     /// Gemeinsame Seiten aller Verträge: Vertragsdaten (Element basisdaten), Termine, Notizen,
     /// Dokumente. Die Vertragsarten ändern nur einzelne Abschnitte der Vertragsdaten.
     /// </summary>
-    public class PanelVertragBase : PanelBase
+    public partial class PanelVertragBase : PanelBase, IBancoImport
     {
         #region members
 
@@ -50,7 +51,7 @@ namespace TelreNor.Panels
 
             addTerminePage();
             addNotesPage();
-            addListPage("Dokumente", "dokumente", "dokument", "file_original", "bemerkung");
+            addDokumentePage();
             addPages();
 
             registerTab();
@@ -68,6 +69,25 @@ namespace TelreNor.Panels
                 new XmlHandler().readDataFromXml(null, node, page);
             }
             checkForInput(Tab);
+        }
+
+        /// <summary>
+        /// Übernimmt ein Konto (Name, Bank, Kontonummer, Saldo) oder einen Umsatz
+        /// (Verwendungszweck, Partner, Betrag ohne Vorzeichen) aus MIBELIX-BanCo in die Felder,
+        /// die die Vertragsart hat.
+        /// </summary>
+        public void fillWithBancoData(XmlNode node)
+        {
+            string[] map = node.Name == "konto"
+                ? new[] { "name", "bezeichnung", "bank", "gesellschaft", "kontonummer", "vertragsnummer", "saldo", "guthaben" }
+                : new[] { "verwendungszweck", "bezeichnung", "partner", "gesellschaft", "betrag", "betrag" };
+            XmlDocument doc = new XmlDocument();
+            XmlNode basisdaten = doc.CreateElement("basisdaten");
+            for (int i = 0; i < map.Length; i += 2)
+                basisdaten.AppendChild(doc.CreateXmlNodeEx(map[i + 1], map[i] == "betrag" ? node[map[i]].InnerText.TrimStart('-') : node[map[i]].InnerText));
+            XmlNode vertrag = doc.CreateElement("vertrag");
+            vertrag.AppendChild(basisdaten);
+            fillWithQuickVertragData(vertrag);
         }
 
         #endregion
