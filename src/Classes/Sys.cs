@@ -191,12 +191,12 @@ namespace TelreNor.Classes
             return !string.IsNullOrEmpty(date) && DateTime.TryParseExact(date.Trim(), new[] { DATE_FORMAT, "d.M.yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
         }
 
-        private static int DateTime2Int(DateTime dt)
+        internal static int DateTime2Int(DateTime dt)
         {
             return dt.Year * 10000 + dt.Month * 100 + dt.Day;
         }
 
-        private static DateTime Int2DateTime(int date)
+        internal static DateTime Int2DateTime(int date)
         {
             if (date <= 0)
                 return DateTime.MinValue;

@@ -84,8 +84,7 @@ namespace TelreNor.Forms
             {
                 return Sys.MonthPlusAsInt(datum, -1);
             }
-            DateTime dt = new DateTime(d / 10000, d / 100 % 100, d % 100).AddDays(-TAGE_VORHER[erinnerung]);
-            return dt.Year * 10000 + dt.Month * 100 + dt.Day;
+            return Sys.DateTime2Int(Sys.Int2DateTime(d).AddDays(-TAGE_VORHER[erinnerung]));
         }
 
         private void cmdOk_Click(object sender, EventArgs e)

@@ -273,7 +273,7 @@ namespace TelreNor.Handler
         {
             List<string[]> rows = new List<string[]>() { withPerson ? new[] { "Datum", "Person", "Vertrag", "Bezeichnung", "Priorität", "Status" }
                                                                     : new[] { "Datum", "Vertrag", "Bezeichnung", "Priorität", "Status" } };
-            foreach (DbHandler.TerminObject t in termine.OrderBy(x => x.Datum * 10000 + x.Uhrzeit))
+            foreach (DbHandler.TerminObject t in termine.OrderBy(x => x))
             {
                 string vertrag = string.IsNullOrEmpty(t.OwnName) ? (t.Vertrag + " " + t.RegularPart).Trim() : t.OwnName;
                 List<string> row = new List<string>() { _txt.composeDatumUhrzeit(t), vertrag, t.Bezeichnung, t.Prioritaet, t.isExecuted ? "erledigt" : "offen" };

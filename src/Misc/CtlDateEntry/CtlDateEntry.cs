@@ -92,11 +92,11 @@ namespace TelreNor.Misc.CtlDateEntry
             get
             {
                 DateTime dt;
-                return tryParse(txt.Text, out dt) ? dt.Year * 10000 + dt.Month * 100 + dt.Day : 0;
+                return tryParse(txt.Text, out dt) ? Classes.Sys.DateTime2Int(dt) : 0;
             }
             set
             {
-                Text = value <= 0 ? "" : (value % 100).ToString("00") + "." + (value / 100 % 100).ToString("00") + "." + (value / 10000).ToString("0000");
+                Text = Classes.Sys.Int2Date(value);
             }
         }
 
