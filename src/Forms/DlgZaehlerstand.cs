@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TelreNor.Misc.CtlDateEntry;
 using TelreNor.Panels;
 
 namespace TelreNor.Forms
@@ -12,7 +13,10 @@ namespace TelreNor.Forms
         public DlgZaehlerstand(string unity) : base("Zählerstand", "zaehlerstand")
         {
             FieldBuilder b = Fields;
-            b.date("Ablesedatum", "ablesedatum");
+            // Der Verbrauch (RowBuilderZaehlerstaende.computeVerbrauch) braucht zu jedem Stand ein Datum.
+            CtlDateEntry dte = b.date("Ablesedatum", "ablesedatum");
+            dte.CanBeEmpty = false;
+            dte.InitWithNow = true;
             b.number("Zählerstand", "zaehlerstand").Width = 120;
             b.text("Zählernummer", "zaehlernummer");
             List<string> units = new List<string>() { unity };

@@ -375,11 +375,13 @@ namespace TelreNor.Forms
         // The flag is true only while the node is being removed.
         if (withoutNodeSelection) { _noNodeSelection = true; }
 
-        treeView.Nodes.Remove(n);
+        // Removes the node from whichever collection holds it (Mono's treeView.Nodes.Remove only
+        // finds root nodes).
+        n.Remove();
         if (nCat != null)
         {
           // A category left without contracts is removed with its last contract.
-          if (!(nCat.Nodes.Count > 0)) { treeView.Nodes.Remove(nCat); }
+          if (!(nCat.Nodes.Count > 0)) { nCat.Remove(); }
         }
 
         if (withoutNodeSelection) { _noNodeSelection = false; }

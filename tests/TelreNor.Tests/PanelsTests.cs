@@ -134,7 +134,7 @@ namespace TelreNor.Tests
         }
 
         [Fact]
-        public void NewPersonPanelWritesTheElementsTheTreeTextNeeds()
+        public void NewPersonPanelWritesTheElementsTheTreeTextNeeds_AndReloadsUnchanged()
         {
             TestEnv.NewDataFolder();
             PanelBase p = (PanelBase)new PanelCreator().createPanel(MyEnums.EnumItemType.ePerson);
@@ -147,6 +147,15 @@ namespace TelreNor.Tests
 
             ((ComboBox)field(p, "anrede")).SelectedIndex = 0;
             Assert.Equal("Max Muster", new TextComposer().composePerson(write(p, MyEnums.EnumItemType.ePerson)).Trim());
+
+            // stored, loaded again and not shown: nothing counts as changed
+            XmlDocument doc = new XmlHandler().createEmptyDoc("TELRENORVertragsverwaltung", "1.40", "1");
+            doc.DocumentElement.AppendChild(doc.ImportNode(person, true));
+            using (FrmMain frm = new FrmMain())
+            {
+                frm.loadPersonFromXml(doc, null, false);
+                Assert.False(frm.hasSomethingToStore());
+            }
         }
 
         [Fact]
@@ -226,7 +235,7 @@ namespace TelreNor.Tests
         }
 
         [Fact]
-        public void NewContractsGetTheirCategoryNodeInCategoryOrder()
+        public void NewContractsGetTheirCategoryNodeInCategoryOrder_TheLastOneRemovedTakesItsCategory()
         {
             TestEnv.NewDataFolder();
             MyGlobal.config.Config.TreeViewThreeLevels = true;
@@ -241,6 +250,11 @@ namespace TelreNor.Tests
                 Assert.Equal(new[] { MyEnums.EnumCategoryType.eVersicherungen, MyEnums.EnumCategoryType.eBank, MyEnums.EnumCategoryType.eVersorgungAbgaben, MyEnums.EnumCategoryType.eDokumente },
                              categories.Cast<MyTreeNode>().Select(n => n.CategoryType).ToArray());
                 Assert.Equal(2, categories[2].Nodes.Count);
+
+                frm.removeFromTree((MyTreeNode)categories[3].Nodes[0], true);
+                frm.removeFromTree((MyTreeNode)categories[2].Nodes[0], true);
+                Assert.Equal(3, categories.Count);
+                Assert.Equal(new[] { 1, 1, 1 }, categories.Cast<TreeNode>().Select(c => c.Nodes.Count).ToArray());
             }
         }
 

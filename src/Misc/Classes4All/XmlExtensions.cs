@@ -20,8 +20,9 @@ namespace TelreNor.Misc.Classes4All
         public static XmlNode CreateXmlNodeEx(this XmlDocument doc, string name, string value, bool valueIsInnerXml = false)
         {
             XmlNode node = doc.CreateElement(name);
-            if (valueIsInnerXml)
-                node.InnerXml = value ?? "";
+            // Leer wie InnerText (<a></a>), damit ein Element ohne Inhalt so bleibt, wie die Panels es schreiben.
+            if (valueIsInnerXml && !string.IsNullOrEmpty(value))
+                node.InnerXml = value;
             else
                 node.InnerText = value ?? "";
             return node;

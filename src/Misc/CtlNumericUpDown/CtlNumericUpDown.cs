@@ -21,6 +21,9 @@ namespace TelreNor.Misc.CtlNumericUpDown
         // Größenanpassung bei großen Schriftarten abschalten (nur vorgemerkt).
         public bool noResize { get; set; }
 
+        // Mono zeichnet bei rechtsbündigem Text keine Zahl; die Ausrichtung wird nur vorgemerkt.
+        public new HorizontalAlignment TextAlign { get; set; }
+
         public int ValueAsInteger
         {
             set { setValue(value); }
