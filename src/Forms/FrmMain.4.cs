@@ -669,9 +669,8 @@ namespace TelreNor.Forms {
 		}
 
 		private void rbHilfeCmdSystemErweitert_ItemClick(object sender, ItemClickEventArgs e) {
-			// OpenSubKey returns null when the key is missing, and GetValue is then called on
-			// null.
-			object strMsInfoPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Shared Tools\MSINFO").GetValue("Path");
+			// Without the key (no msinfo, e.g. under Mono) nothing is started.
+			object strMsInfoPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Shared Tools\MSINFO")?.GetValue("Path");
 			if (strMsInfoPath != null) {
 				string strError = strMsInfoPath.ToString();
 				if (string.IsNullOrEmpty(strError)) {

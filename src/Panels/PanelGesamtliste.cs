@@ -11,7 +11,8 @@ namespace TelreNor.Panels
     /// <summary>
     /// Gesamtliste: links alle Vertragsnehmer, die der Benutzer sehen darf, rechts die Verträge des
     /// markierten Vertragsnehmers. Ein Doppelklick auf eine Zeile oder das Ziehen auf den Baum lädt
-    /// den Vertragsnehmer bzw. Vertrag in den Baum. Strg+F sucht in den Vertragsnehmern.
+    /// den Vertragsnehmer bzw. Vertrag in den Baum; ein Vertrag, auf einen anderen Vertragsnehmer
+    /// gezogen, wird diesem zugeordnet. Strg+F sucht in den Vertragsnehmern.
     /// </summary>
     public class PanelGesamtliste : PanelBase
     {
@@ -52,6 +53,10 @@ namespace TelreNor.Panels
             for (int i = 0; i < lstPersonen.getRowCount(); i++)
             {
                 lstPersonen.getRow(i).Invalidated += new InvalidateEventHandler(rowPerson_Invalidated);
+                // Ein Vertrag von rechts, auf einen anderen Vertragsnehmer gezogen, wird diesem zugeordnet.
+                lstPersonen.getRow(i).AllowDrop = true;
+                lstPersonen.getRow(i).DragEnter += new DragEventHandler(rowPerson_DragEnter);
+                lstPersonen.getRow(i).DragDrop += new DragEventHandler(rowPerson_DragDrop);
             }
         }
 
@@ -231,6 +236,21 @@ namespace TelreNor.Panels
         private void rowVertrag_DoubleClick(object sender, EventArgs e)
         {
             loadVertragInTree((XmlNode)((CtlRow)sender).Tag);
+        }
+
+        private void rowPerson_DragEnter(object sender, DragEventArgs e)
+        {
+            CtlRow row = (CtlRow)e.Data.GetData(typeof(CtlRow));
+            e.Effect = row != null && row.Tag is XmlNode && sender != _shownPerson ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        private void rowPerson_DragDrop(object sender, DragEventArgs e)
+        {
+            XmlNode vertrag = (XmlNode)((CtlRow)e.Data.GetData(typeof(CtlRow))).Tag;
+            DbHandler.DbResultObject target = (DbHandler.DbResultObject)((CtlRow)sender).Tag;
+            string msg = "Möchten Sie den ausgewählten Vertrag dem Vertragsnehmer '"
+                + new Composers.TextComposer().composePerson(target.Document.DocumentElement.SelectSingleNode("./person")).Trim() + "' zuordnen?";
+            MyGlobal.frmMain.doAssignFromDragAndDrop(((DbHandler.DbResultObject)_shownPerson.Tag).DatabaseId, target.DatabaseId, vertrag.Attributes["id"].Value, msg);
         }
 
         #endregion
