@@ -52,11 +52,12 @@ namespace TelreNor.Panels
             // wird dabei neu gezeichnet.
             for (int i = 0; i < lstPersonen.getRowCount(); i++)
             {
-                lstPersonen.getRow(i).Invalidated += new InvalidateEventHandler(rowPerson_Invalidated);
+                CtlRow row = lstPersonen.getRow(i);
+                row.Invalidated += new InvalidateEventHandler(rowPerson_Invalidated);
                 // Ein Vertrag von rechts, auf einen anderen Vertragsnehmer gezogen, wird diesem zugeordnet.
-                lstPersonen.getRow(i).AllowDrop = true;
-                lstPersonen.getRow(i).DragEnter += new DragEventHandler(rowPerson_DragEnter);
-                lstPersonen.getRow(i).DragDrop += new DragEventHandler(rowPerson_DragDrop);
+                row.AllowDrop = true;
+                row.DragEnter += new DragEventHandler(rowPerson_DragEnter);
+                row.DragDrop += new DragEventHandler(rowPerson_DragDrop);
             }
         }
 
