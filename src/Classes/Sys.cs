@@ -12,7 +12,7 @@ namespace TelreNor.Classes
 {
     /// <summary>
     /// Systemnahe Hilfsfunktionen: Pfade, Rechte, Umgebung, Datum und Uhrzeit, Steuerelemente.
-    /// Datumswerte als int haben die Form yyyyMMdd, Uhrzeiten die Form HHmm; 0 bedeutet leer.
+    /// Datumswerte als int haben die Form yyyyMMdd, Uhrzeiten die Form HHmm; Datum 0 bzw. Uhrzeit -1 bedeutet leer.
     /// </summary>
     public static partial class Sys
     {
@@ -135,7 +135,7 @@ namespace TelreNor.Classes
         {
             DateTime dt;
             if (string.IsNullOrEmpty(time) || !DateTime.TryParseExact(time.Trim(), new[] { "HH:mm", "H:mm", "HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
-                return 0;
+                return -1;
             return dt.Hour * 100 + dt.Minute;
         }
 

@@ -16,6 +16,8 @@ namespace TelreNor.Forms
     {
         protected readonly Panel pnlFill;
         private readonly string _rowName;
+        // Die Eingaben mit den Vorgabewerten (z.B. heutiges Datum); nur sie zählen nicht als Eingabe.
+        private string _defaultInput;
 
         protected DlgEintrag(string title, string rowName)
         {
@@ -50,6 +52,7 @@ namespace TelreNor.Forms
             int bottom = 0;
             foreach (Control c in pnlFill.Controls) { bottom = Math.Max(bottom, c.Bottom); }
             ClientSize = new Size(530, bottom + 10 + 44);
+            _defaultInput = getInput(pnlFill);
             if (Node != null)
             {
                 XmlDocument doc = new XmlDocument();
@@ -59,7 +62,7 @@ namespace TelreNor.Forms
 
         private void cmdOk_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(getInput(pnlFill)))
+            if (getInput(pnlFill).Equals(_defaultInput))
             {
                 MessageBox.Show("Es wurden keine Daten eingegeben.", "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

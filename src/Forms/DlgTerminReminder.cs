@@ -115,8 +115,14 @@ namespace TelreNor.Forms
         {
             DbHandler dbh = new DbHandler(MyGlobal.dbFilename);
             Dictionary<string, XmlDocument> docs = new Dictionary<string, XmlDocument>();
+            FrmMain frm = MyGlobal.frmMain;
+            MyTreeNode person = frm == null ? null : frm.TreeHandler.getSelectedPerson();
+            string loadedId = person == null ? null : person.DatabaseId;
+            // Ungespeicherte Änderungen der geladenen Person: der Termin wird auch in ihrer Fassung erledigt gesetzt.
+            XmlDocument edited = loadedId != null && frm.hasSomethingToStore() ? frm.createXml() : null;
             foreach (DbHandler.TerminObject t in termine)
             {
+                if (edited != null && t.DatabaseId == loadedId) { setExecutedIn(edited, t.Node); }
                 t.Node.SelectSingleNode("./is_executed").InnerText = "true";
                 docs[t.DatabaseId] = t.Node.OwnerDocument;
             }
@@ -125,14 +131,32 @@ namespace TelreNor.Forms
                 dbh.savePerson(kv.Value, kv.Key);
             }
 
-            // Die geladene Person neu laden, sofern sie keine ungespeicherten Änderungen hat.
-            FrmMain frm = MyGlobal.frmMain;
-            MyTreeNode person = frm == null ? null : frm.TreeHandler.getSelectedPerson();
-            if (person != null && person.DatabaseId != null && docs.ContainsKey(person.DatabaseId) && !frm.hasSomethingToStore())
+            // Die geladene Person neu laden; ihre ungespeicherten Änderungen bleiben ungespeichert.
+            if (loadedId != null && docs.ContainsKey(loadedId))
             {
-                frm.loadPersonFromXml(dbh.getPerson(person.DatabaseId), person.DatabaseId, true);
+                if (edited != null) { frm.refreshFormerXml(frm.createXml()); }
+                frm.loadPersonFromXml(edited ?? dbh.getPerson(loadedId), loadedId, true);
+                if (edited != null)
+                {
+                    XmlDocument stored = dbh.getPerson(loadedId);
+                    new MandantenHandler().removeUserAttribute(stored);
+                    frm.refreshFormerXml(stored);
+                }
             }
             fillList(cmbFilter.Text);
+        }
+
+        /// <summary>
+        /// Setzt in doc den Termin erledigt, der unter derselben Person bzw. demselben Vertrag (id) den Inhalt von termin hat.
+        /// </summary>
+        private static void setExecutedIn(XmlDocument doc, XmlNode termin)
+        {
+            XmlNode owner = termin.ParentNode.ParentNode.ParentNode;
+            string path = owner.Name.Equals("vertrag") ? "/*/person/vertrag[@id='" + owner.Attributes["id"].Value + "']" : "/*/person";
+            foreach (XmlNode n in doc.SelectNodes(path + "/termine/liste/termin"))
+            {
+                if (n.InnerXml.Equals(termin.InnerXml)) { n.SelectSingleNode("./is_executed").InnerText = "true"; return; }
+            }
         }
 
         private void DlgTerminReminder_Load(object sender, EventArgs e)

@@ -21,6 +21,9 @@ namespace TelreNor.Forms
     {
         private void FrmMain_Shown(object sender, EventArgs e)
         {
+            // Mono raises Shown also for a form closed in Load (e.g. expired demo).
+            if (this.IsDisposed) { return; }
+
             this.Cursor = Cursors.WaitCursor;
 
             // Passing REMINDER_START on the command line suppresses the startup reminders.

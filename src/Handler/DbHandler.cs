@@ -260,7 +260,7 @@ namespace TelreNor.Handler
             // The combined key sorts by date, then time. Example: Datum 5 and Uhrzeit 1430 give
             // 51430, which sorts after Datum 5 and Uhrzeit 930 at 50930. This holds only while
             // Uhrzeit stays below 10000.
-            var sortedList = erg.OrderBy(x => x.Datum * 10000 + x.Uhrzeit);
+            var sortedList = erg.OrderBy(x => (long)x.Datum * 10000 + x.Uhrzeit);
 
             erg = sortedList.ToList();
 
@@ -835,14 +835,14 @@ namespace TelreNor.Handler
 
                 myCommand.CommandType = CommandType.Text;
 
-                // The steps must run in this order. Each block except the first sets
-                // dbVersionNumber and dbReleaseNumber to the level it reached, so the next block's
-                // condition sees it and a db at 1.0 R2 runs through every later step in one call.
+                // The steps must run in this order. Each block sets dbVersionNumber and
+                // dbReleaseNumber to the level it reached, so the next block's condition sees it
+                // and a db at 0.9 R1 runs through every later step in one call.
                 if (dbVersionNumber == 0.9 && dbReleaseNumber == 1)
                 {
-                    // This step does not advance the local numbers, so a 0.9 R1 database skips the
-                    // 1.0 and 1.1 steps and only reaches the block at line 818.
                     doUpdateFrom0901To0902(con, trans);
+                    dbVersionNumber = 1.0;
+                    dbReleaseNumber = 2;
                 }
 
                 if (dbVersionNumber == 1.0 && dbReleaseNumber < 3)

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using Mono.Data.Sqlite;
 using TelreNor.Classes;
 using TelreNor.Forms;
 using TelreNor.Handler;
@@ -24,6 +26,37 @@ namespace TelreNor.Tests
             Assert.Equal("", admin.Document.DocumentElement.SelectSingleNode("./user/password").InnerText);
             Assert.True(admin.Document.DocumentElement.SelectSingleNode("./user/rights/see_all").InnerTextAsBool());
             Assert.Equal(MyEnums.EnumLizenzType.eDemo, MyGlobal.Lizenz.Lizenz.LizType);
+        }
+
+        [Fact]
+        public void DatabaseAt09R1RunsThroughEveryLaterUpgradeStep()
+        {
+            TestEnv.NewDataFolder();
+            DbHandler dbh = new DbHandler(MyGlobal.dbFilename);
+            // Users and persons as 0.9 R1 stored them: no rights, no owner.
+            List<DbHandler.DbResultObject> users = new List<DbHandler.DbResultObject>();
+            foreach (string name in new[] { "Administrator", "Maria" })
+            {
+                XmlDocument user = new XmlHandler().createEmptyDoc("TELRENORVertragsverwaltung", "0.9", "1");
+                user.DocumentElement.InnerXml = "<user><name>" + name + "</name><password></password></user>";
+                users.Add(new DbHandler.DbResultObject() { Document = user });
+            }
+            dbh.writeAllUsers(users);
+            XmlDocument doc = new XmlHandler().createEmptyDoc("TELRENORVertragsverwaltung", "0.9", "1");
+            doc.DocumentElement.InnerXml = "<person><basisdaten><art>0</art><name>Müller</name></basisdaten><termine /><notizen /></person>";
+            dbh.savePerson(doc, null);
+            using (SqliteConnection con = new SqliteConnection("Data Source=" + MyGlobal.dbFilename))
+            {
+                con.Open();
+                new SqliteCommand("UPDATE tbl_db_config SET my_value = CASE my_key WHEN 'db_version_number' THEN '0,9' ELSE '1' END", con).ExecuteNonQuery();
+            }
+
+            Assert.True(dbh.doUpdateIfNeeded(double.Parse("1,40"), 1, true));
+
+            XmlNode rights = dbh.getUser("Maria").Document.DocumentElement.SelectSingleNode("./user/rights");
+            Assert.Equal("false|false|True", rights.SelectSingleNode("./backup").InnerText + "|" + rights.SelectSingleNode("./restore").InnerText + "|" + rights.SelectSingleNode("./see_all").InnerText);
+            Assert.Equal("true", dbh.getUser("Administrator").Document.DocumentElement.SelectSingleNode("./user/rights/backup").InnerText);
+            Assert.Equal("Administrator", dbh.getAllPersonen()[0].Document.DocumentElement.SelectSingleNode("./person/@user").Value);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using TelreNor.Classes;
+using TelreNor.Composers;
 using TelreNor.Controls;
 using TelreNor.Forms;
 using TelreNor.Handler;
@@ -149,16 +150,17 @@ namespace TelreNor.Tests
         public void OverviewListsAllPersonsByDateAndTime()
         {
             TestEnv.NewDataFolder();
-            savePerson("A", termin(1, "03.02.2027", "15:00", "A3", 0, true), termin(1, "01.02.2027", "10:00", "AV1", 0, false));
-            savePerson("B", termin(1, "03.02.2027", "09:30", "B3", 0, false) + termin(2, "02.02.2027", "", "B2", 0, false), "");
+            savePerson("A", termin(1, "03.02.2027", "15:00", "A3", 0, true) + termin(2, "20.01.2041", "08:00", "A4", 0, false), termin(1, "01.02.2027", "10:00", "AV1", 0, false));
+            savePerson("B", termin(1, "03.02.2027", "09:30", "B3", 0, false) + termin(2, "03.02.2027", "", "B2", 0, false) + termin(3, "05.03.1995", "10:00", "B1", 0, false), "");
 
             using (DlgTerminUebersicht dlg = new DlgTerminUebersicht())
             {
-                Assert.Equal(new[] { "AV1", "B2", "B3", "A3" }, dlg.Termine.Select(t => t.Bezeichnung));
-                DbHandler.TerminObject v = dlg.Termine[0];
+                Assert.Equal(new[] { "B1", "AV1", "B2", "B3", "A3", "A4" }, dlg.Termine.Select(t => t.Bezeichnung));
+                DbHandler.TerminObject v = dlg.Termine[1];
                 Assert.Equal(MyEnums.EnumItemType.eStromvertrag, v.ItemType);
                 Assert.NotEqual("", DlgTerminUebersicht.composeVertrag(v));
-                Assert.Equal("", DlgTerminUebersicht.composeVertrag(dlg.Termine[1]));
+                Assert.Equal("", DlgTerminUebersicht.composeVertrag(dlg.Termine[2]));
+                Assert.Equal("03.02.2027", new TextComposer().composeDatumUhrzeit(dlg.Termine[2]));
             }
         }
     }

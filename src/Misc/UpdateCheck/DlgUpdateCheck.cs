@@ -35,7 +35,7 @@ namespace TelreNor.Misc.UpdateCheck
 
         public bool NeverMore
         {
-            get { return this.chkNeverMore.Visible && this.chkNeverMore.Checked; }
+            get { return this.chkNeverMore.Checked; }
         }
 
         private void lnkUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
