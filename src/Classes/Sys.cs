@@ -218,7 +218,7 @@ namespace TelreNor.Classes
             return found;
         }
 
-        // Nur die Listen der gewählten Seiten: die Tasten des Hauptfensters gelten der Liste, die man sieht.
+        // Nur die Listen der gewählten Seiten des vordersten Panels: die Tasten des Hauptfensters gelten der Liste, die man sieht.
         public static List<Control> findCtlListSpecial(Control root)
         {
             return findControlsByType(root, new List<Control>(), typeof(CtlSpecialList)).FindAll(c => isOnSelectedPage(c, root));
@@ -230,6 +230,9 @@ namespace TelreNor.Classes
             {
                 TabControl tab = c.Parent as TabControl;
                 if (c is TabPage && tab != null && tab.SelectedTab != c)
+                    return false;
+                // Gestapelte Panels (Dock Fill, wie im Arbeitsbereich): nur das vorderste ist zu sehen.
+                if (c.Dock == DockStyle.Fill && c.Parent.Controls[0] != c && c.Parent.Controls[0].Dock == DockStyle.Fill)
                     return false;
             }
             return true;

@@ -183,6 +183,8 @@ namespace TelreNor.Controls
                 _pnlRows.SuspendLayout();
                 this.RowBuilder.doBuildRows(node);
                 _pnlRows.ResumeLayout();
+                // Mono berechnet den Bildlaufbereich nach ResumeLayout nicht neu.
+                _pnlRows.PerformLayout();
             }
             refreshCountHeading();
         }

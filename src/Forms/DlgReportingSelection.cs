@@ -293,6 +293,11 @@ namespace TelreNor.Forms
       {
         this.lstPersonen.selectRow(this.PreselectionDatabaseId, false);
       }
+      // fillListVertrag braucht eine markierte Person.
+      if (this.lstPersonen.getSelectedRow() == null)
+      {
+        this.lstPersonen.selectFirstRow();
+      }
       this.Cursor = Cursors.Default;
     }
 

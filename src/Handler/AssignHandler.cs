@@ -1,5 +1,6 @@
 using System.Xml;
 using TelreNor.Classes;
+using TelreNor.Misc.Classes4All;
 using TelreNor.Panels;
 
 namespace TelreNor.Handler
@@ -23,6 +24,12 @@ namespace TelreNor.Handler
             imported.Attributes["pos"].Value = (personTarget.SelectNodes("./vertrag").Count + 1).ToString();
             personTarget.AppendChild(imported);
             vertrag.ParentNode.RemoveChild(vertrag);
+            // Die übrigen Verträge ohne Lücke neu nummerieren, wie createXml es tut.
+            int pos = 0;
+            foreach (XmlNode v in source.DocumentElement.SelectNodes("./person/vertrag").SortByAttribute("pos"))
+            {
+                v.Attributes["pos"].Value = (++pos).ToString();
+            }
 
             // Erst beim neuen Vertragsnehmer speichern, damit der Vertrag bei einem Fehler nicht verloren ist.
             dbh.savePerson(target, idTarget);

@@ -121,6 +121,11 @@ namespace TelreNor.Tests
                 Assert.Equal(id, frm.TreeHandler.getSelectedPerson().DatabaseId);
                 Assert.Equal(2, frm.TreeHandler.collectVertraege().Count);
                 Assert.Equal("33333333-3333-3333-3333-333333333333", frm.TreeHandler.getSelectedVertrag().DatabaseId);
+                // the contract, clicked in the tree, stays open on a page with a list behind the overall list
+                ((PanelHandler)typeof(FrmMain).GetField("panelHandler", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm)).loadPanelInPnlWork(frm.TreeHandler.getSelectedVertrag());
+                TabControl tabs = (TabControl)pnlWork.Controls[0].Controls[0];
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(tp => Sys.findControlsByType(tp, new List<Control>(), typeof(CtlSpecialList)).Count > 0);
+                Assert.Single(Sys.findCtlListSpecial(pnlWork));
 
                 // back in the list, the tree's selection is preselected with the person's contracts
                 invoke(frm, "showGesamtliste");
@@ -128,6 +133,8 @@ namespace TelreNor.Tests
                 Assert.Equal(id, ((DbHandler.DbResultObject)p.getSelectedPerson().Tag).DatabaseId);
                 Assert.Equal("33333333-3333-3333-3333-333333333333", ((XmlNode)p.getSelectedVertrag().Tag).Attributes["id"].Value);
                 Assert.Equal(2, ((CtlSpecialList)Sys.findCtlListSpecial(p)[0]).getRowCount());
+                // the main window's list keys reach only the lists of the panel in front
+                Assert.Equal(2, Sys.findCtlListSpecial(pnlWork).Count);
             }
         }
 

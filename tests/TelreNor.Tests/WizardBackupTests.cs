@@ -109,6 +109,7 @@ namespace TelreNor.Tests
 
             new AssignHandler().doChangeAssign(src, tgt, v);
             Assert.Equal(new[] { "v2" }, dbh.getPerson(a).SelectNodes("//vertrag/@id").Cast<XmlNode>().Select(n => n.Value));
+            Assert.Equal("1", dbh.getPerson(a).SelectSingleNode("//vertrag/@pos").Value);
             XmlNode moved = dbh.getPerson(b).SelectSingleNode("//vertrag[@id='v1']");
             Assert.Equal("2", moved.Attributes["pos"].Value);
         }
