@@ -251,9 +251,10 @@ namespace TelreNor.Panels
             DbHandler.DbResultObject target = (DbHandler.DbResultObject)((CtlRow)sender).Tag;
             string msg = "Möchten Sie den ausgewählten Vertrag dem Vertragsnehmer '"
                 + new Composers.TextComposer().composePerson(target.Document.DocumentElement.SelectSingleNode("./person")).Trim() + "' zuordnen?";
+            string source = ((DbHandler.DbResultObject)_shownPerson.Tag).DatabaseId;
             // Wie beim Verschieben über den Assistenten wird die geladene Person vorher gespeichert.
             MyGlobal.frmMain.savePerson();
-            MyGlobal.frmMain.doAssignFromDragAndDrop(((DbHandler.DbResultObject)_shownPerson.Tag).DatabaseId, target.DatabaseId, vertrag.Attributes["id"].Value, msg);
+            MyGlobal.frmMain.doAssignFromDragAndDrop(source, target.DatabaseId, vertrag.Attributes["id"].Value, msg);
         }
 
         #endregion
