@@ -119,7 +119,7 @@ namespace TelreNor.Forms
             MyTreeNode person = frm == null ? null : frm.TreeHandler.getSelectedPerson();
             string loadedId = person == null ? null : person.DatabaseId;
             // Ungespeicherte Änderungen der geladenen Person: der Termin wird auch in ihrer Fassung erledigt gesetzt.
-            XmlDocument edited = loadedId != null && frm.hasSomethingToStore() ? frm.createXml() : null;
+            XmlDocument edited = loadedId != null && termine.Exists(t => t.DatabaseId == loadedId) && frm.hasSomethingToStore() ? frm.createXml() : null;
             foreach (DbHandler.TerminObject t in termine)
             {
                 if (edited != null && t.DatabaseId == loadedId) { setExecutedIn(edited, t.Node); }
