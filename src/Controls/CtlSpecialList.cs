@@ -183,7 +183,7 @@ namespace TelreNor.Controls
                 _pnlRows.SuspendLayout();
                 this.RowBuilder.doBuildRows(node);
                 _pnlRows.ResumeLayout();
-                // Mono berechnet den Bildlaufbereich nach ResumeLayout nicht neu.
+                // Mono berechnet den Bildlaufbereich erst in einem zweiten Layout neu (auch in doSearch).
                 _pnlRows.PerformLayout();
             }
             refreshCountHeading();
@@ -370,6 +370,7 @@ namespace TelreNor.Controls
                 row.Visible = !row.FilteredOut;
             }
             _pnlRows.ResumeLayout();
+            _pnlRows.PerformLayout();
 
             if (text.Length > 0 && (_selectedRow == null || _selectedRow.FilteredOut))
             {
