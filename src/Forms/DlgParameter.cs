@@ -389,6 +389,7 @@ namespace TelreNor.Forms
                     t += "Diese müssen aus programmtechnischen Gründen unterschiedlich sein." + Environment.NewLine + Environment.NewLine;
                     t += "Bitte wählen Sie einen anderen Sicherungspfad aus.";
                     MessageBox.Show(this, t, "Bitte anderen Pfad auswählen", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    fbd.Dispose();
                     return;
                 }
                 this.txtAutobackupPath.Text = fbd.SelectedPath;

@@ -313,7 +313,7 @@ namespace TelreNor.Forms
             }
 
             //move up the controls
-            for (int i = 1; i < parent.Controls.Count; i++)
+            for (int i = 0; i < parent.Controls.Count; i++)
             {
                 var rControl = parent.Controls[i];
                 

@@ -532,9 +532,9 @@ namespace TelreNor.Forms
 
       if (!location.HasValue)
       {
-        // If the dialog would reach past the working area height, it opens above the cursor
-        // instead.
-        if ((Control.MousePosition.Y + dlg.Height) > Screen.GetWorkingArea(MousePosition).Height)
+        // If the dialog would reach past the working area's bottom edge, it opens above the
+        // cursor instead.
+        if ((Control.MousePosition.Y + dlg.Height) > Screen.GetWorkingArea(MousePosition).Bottom)
         {
           dlg.Location = new Point(Control.MousePosition.X, Control.MousePosition.Y - dlg.Height);
         }
@@ -684,7 +684,7 @@ namespace TelreNor.Forms
         dlg.fillList("Alle Terminerinnerungen anzeigen");
         // At program start the dialog is shown only when reminders exist; the cursor is reset
         // before returning.
-        if (cameFromStart && !(dlg.getCount() > 0)) { this.Cursor = Cursors.Default; return; }
+        if (cameFromStart && !(dlg.getCount() > 0)) { this.Cursor = Cursors.Default; dlg.Dispose(); return; }
       }
       dlg.ShowDialog(this);
       dlg.Dispose(); dlg = null;

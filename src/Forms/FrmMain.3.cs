@@ -350,6 +350,7 @@ namespace TelreNor.Forms
                         }
                         catch (Exception exc)
                         {
+                            _bhdl.close();
                             throw exc;
                         }
                         finally

@@ -362,9 +362,10 @@ namespace TelreNor.Forms {
 			if (!DesignMode) {
 				base.WndProc(ref m);
 				// Maximize and restore do not raise ResizeEnd, so it is raised here after the base
-				// handling, letting layout code in that handler run for these changes as well.
+				// handling, letting layout code in that handler run for these changes as well. The
+				// low four bits of the command are the system's own and are masked off.
 				if (m.Msg == WM_SYSCOMMAND) {
-					if ((long)m.WParam == SC_MAXIMIZE || (long)m.WParam == SC_RESTORE) {
+					if (((long)m.WParam & 0xFFF0) == SC_MAXIMIZE || ((long)m.WParam & 0xFFF0) == SC_RESTORE) {
 						OnResizeEnd(EventArgs.Empty);
 					}
 				}

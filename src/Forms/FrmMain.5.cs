@@ -499,7 +499,7 @@ namespace TelreNor.Forms
                 dlg.TreeNode = selectedNode;
                 // The dialog is placed above the cursor when it would otherwise extend past the
                 // bottom of the screen's working area.
-                if ((Control.MousePosition.Y + dlg.Height) > Screen.GetWorkingArea(Control.MousePosition).Height)
+                if ((Control.MousePosition.Y + dlg.Height) > Screen.GetWorkingArea(Control.MousePosition).Bottom)
                 {
                     dlg.Location = new Point(Control.MousePosition.X, Control.MousePosition.Y - dlg.Height);
                 }

@@ -315,8 +315,8 @@ namespace TelreNor.Handler
 
             DbConnectionCreator dcr = new DbConnectionCreator(_filename);
             // When the caller passes a connection and transaction, the caller owns them: this
-            // method then never commits or closes, and only creates and commits its own when none
-            // is given.
+            // method then never commits, rolls back or closes, and only creates and commits its own
+            // when none is given.
             OleDbConnection con = (outerCon == null) ? dcr.createConnection() : outerCon;
             OleDbTransaction trans = (outerTransaction == null) ? con.BeginTransaction() : outerTransaction;
 
@@ -368,7 +368,10 @@ namespace TelreNor.Handler
             }
             catch (Exception ex)
             {
-                trans.Rollback();
+                if (outerTransaction == null)
+                {
+                    trans.Rollback();
+                }
                 throw ex;
             }
             finally
@@ -615,7 +618,7 @@ namespace TelreNor.Handler
 
                 string myNewId = maskId(Guid.NewGuid().ToString());
 
-                myCommand.Parameters.Add(new OleDbParameter("@id", new Guid().ToString()));
+                myCommand.Parameters.Add(new OleDbParameter("@id", myNewId));
                 myCommand.Parameters.Add(new OleDbParameter("@xml", ch.doEncrypt(doc.InnerXml)));
 
                 myCommand.CommandText = sqlCmd;
@@ -657,9 +660,10 @@ namespace TelreNor.Handler
                 myCommand.CommandType = CommandType.Text;
                 myCommand.CommandText = statement;
 
-                myCommand.Parameters.Add(new OleDbParameter("@id", id));
+                myCommand.Parameters.Add(new OleDbParameter("@id", maskId(id)));
 
                 int x = myCommand.ExecuteNonQuery();
+                trans.Commit();
             }
             catch (Exception ex)
             {
@@ -668,7 +672,6 @@ namespace TelreNor.Handler
             }
             finally
             {
-                trans.Commit();
                 dcr.closeConnection(con);
             }
         }
@@ -1037,8 +1040,8 @@ namespace TelreNor.Handler
         public void compactAndRepair()
         {
             // The live file is copied to a temp file, compacted into a second temp file, and that
-            // file replaces the original. Any error is swallowed, and both temp files are removed
-            // afterwards either way.
+            // file replaces the original. Any error is swallowed; if the original is gone by then,
+            // its first copy is put back. Both temp files are removed afterwards either way.
             string tempNameNew = Path.Combine(Sys.getDataPath(), "datenbk\\telrenor_temp.mdb");
             string tempNameOld = Path.Combine(Sys.getDataPath(), "datenbk\\telrenor_compact.mdb");
 
@@ -1073,6 +1076,10 @@ namespace TelreNor.Handler
             }
             catch (Exception)
             {
+                if (!File.Exists(MyGlobal.dbFilename) && File.Exists(tempNameNew))
+                {
+                    File.Copy(tempNameNew, MyGlobal.dbFilename);
+                }
             }
 
             if (File.Exists(tempNameOld))
@@ -1136,6 +1143,7 @@ namespace TelreNor.Handler
 
                 myCommand.CommandText = "DELETE FROM tbl_liz";
                 Console.WriteLine(myCommand.ExecuteNonQuery().ToString() + " Lizenzen gelöscht");
+                trans.Commit();
             }
             catch (Exception ex)
             {
@@ -1144,7 +1152,6 @@ namespace TelreNor.Handler
             }
             finally
             {
-                trans.Commit();
                 dcr.closeConnection(con);
             }
         }

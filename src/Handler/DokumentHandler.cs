@@ -46,8 +46,12 @@ namespace TelreNor.Handler
             workerInsert.RunWorkerAsync(originalFilename);
             _dlg.ShowDialog(MyGlobal.frmMain);
 
-            // If the copy throws, RunWorkerCompleted still fires but reading e.Result there
-            // rethrows on the UI thread, so the Tag is never set.
+            // If the copy threw, the Tag holds its exception; it is thrown here, after the dialog
+            // has closed.
+            if (_dlg.Tag is Exception)
+            {
+                throw (Exception)_dlg.Tag;
+            }
             return (ReturnObject)_dlg.Tag;
         }
 
@@ -176,7 +180,7 @@ namespace TelreNor.Handler
         private void workerInsert_RunWorkerCompleted(object sender,
             RunWorkerCompletedEventArgs e)
         {
-            _dlg.Tag = e.Result;
+            _dlg.Tag = e.Error ?? e.Result;
             _dlg.DialogResult = DialogResult.OK;
         }
 

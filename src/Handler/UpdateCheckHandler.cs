@@ -58,8 +58,9 @@ namespace TelreNor.Handler
 				service = new WebserviceHelper().createService(false);
 			}
 
-            // When not called from the button, service may be null here, which throws. A null
-            // result means no update information, so false is returned without any message.
+            // When not called from the button, an unreachable server throws here and the caller
+            // shows its notice. A null result means no update information, so false is returned
+            // without any message.
             XmlNode xmlNode = service.getUpdateInfo("YOUR-UPDATE-PRODUCT-GUID");
 
 			if (xmlNode != null)

@@ -353,6 +353,10 @@ namespace TelreNor.Helper
 			{
 				return MyEnums.EnumItemType.eKaufvertrag;
 			}
+			else if (value.Equals(this.mapItemTypeToString(MyEnums.EnumItemType.ePerson)))
+			{
+				return MyEnums.EnumItemType.ePerson;
+			}
 			else
 			{
 				var parseValue = "";
@@ -385,12 +389,15 @@ namespace TelreNor.Helper
 		}
 
 		/// <summary>
-		/// Reverse of mapCategoryToString for categories shown under their plain enum name.
-		/// "Versorgung und Abgaben" becomes "eVersorgung und Abgaben", which Enum.Parse rejects
-		/// with an ArgumentException.
+		/// Reverse of mapCategoryToString: "Versorgung und Abgaben" gives eVersorgungAbgaben, any
+		/// other category is parsed from its plain enum name.
 		/// </summary>
 		public MyEnums.EnumCategoryType mapStringToCategory(string category)
 		{
+			if (category.Equals(this.mapCategoryToString(MyEnums.EnumCategoryType.eVersorgungAbgaben)))
+			{
+				return MyEnums.EnumCategoryType.eVersorgungAbgaben;
+			}
 			if (!category.StartsWith("e"))
 			{
 				category = "e" + category;

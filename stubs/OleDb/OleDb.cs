@@ -171,9 +171,9 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// A transaction that has already ended is left alone, so DbHandler's Commit in finally
-        /// after a Rollback in catch does nothing. Ending a transaction also ends those begun
-        /// inside it. A Commit that fails leaves the transaction open for the caller's Rollback.
+        /// A transaction that has already ended is left alone. Ending a transaction also ends
+        /// those begun inside it. A Commit that fails leaves the transaction open for the caller's
+        /// Rollback.
         /// </summary>
         private void end(bool commit)
         {

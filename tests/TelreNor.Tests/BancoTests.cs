@@ -171,6 +171,8 @@ namespace TelreNor.Tests
             Assert.Equal(count, PanelWizBancoSelection.getVertragsarten().Distinct().Count());
             foreach (string name in PanelWizBancoSelection.getVertragsarten())
                 Assert.Equal(name, mh.mapItemTypeToString(mh.mapStringToItemType(name)));
+            Assert.Equal(MyEnums.EnumItemType.ePerson, mh.mapStringToItemType(mh.mapItemTypeToString(MyEnums.EnumItemType.ePerson)));
+            Assert.Equal(MyEnums.EnumCategoryType.eVersorgungAbgaben, mh.mapStringToCategory(mh.mapCategoryToString(MyEnums.EnumCategoryType.eVersorgungAbgaben)));
         }
     }
 }

@@ -175,6 +175,9 @@ namespace TelreNor.Tests
             p.addDokument((CtlSpecialList)field(p, "dokumente"), original);
 
             Assert.Equal(new[] { "Police 2024.pdf" }, column(p, "dokumente", 0));
+            // A copy that fails closes the progress dialog and reports its error; no row is added.
+            Assert.ThrowsAny<IOException>(() => p.addDokument((CtlSpecialList)field(p, "dokumente"), Path.Combine(dir, "fehlt.pdf")));
+            Assert.Equal(new[] { "Police 2024.pdf" }, column(p, "dokumente", 0));
             XmlElement vertrag = write(p);
             string store = Path.Combine(Sys.getDataPath(), "documentstore");
             string copy = Path.Combine(store, vertrag.SelectSingleNode("./dokumente/liste/dokument/file_document_store").InnerText);

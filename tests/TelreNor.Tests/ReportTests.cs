@@ -163,6 +163,7 @@ namespace TelreNor.Tests
                 CtlSpecialList lstVertraege = (CtlSpecialList)dlg.Controls.Find("lstVertraege", true)[0];
                 typeof(DlgReportingSelection).GetMethod("fillListPersonen", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, null);
                 Assert.Equal(2, lstPersonen.getRowCount());
+                Assert.NotNull(lstPersonen.getSelectedRow());
 
                 lstPersonen.selectRow(idErika, false);
                 ((CheckBox)dlg.Controls.Find("chkLaufende", true)[0]).Checked = true;
