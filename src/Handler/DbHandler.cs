@@ -1047,7 +1047,7 @@ namespace TelreNor.Handler
 
             try
             {
-                jro.interopt.JetEngine jetEngine = (jro.interopt.JetEngine)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("DE88C160-FF2C-11D1-BB6F-00C04FAE22DA")));
+                JRO.JetEngine jetEngine = (JRO.JetEngine)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("DE88C160-FF2C-11D1-BB6F-00C04FAE22DA")));
 
                 // The database password is decrypted from MyGlobal.dmfk with getPassPhrase(), so
                 // both connection strings must use the same key that DbConnectionCreator uses for

@@ -1,7 +1,7 @@
 // Stand-in for the COM type JRO.JetEngine (Jet/ACE database compaction). There is no COM under
 // Mono: DbHandler.compactAndRepair activates it by CLSID, the activation fails here and the given
 // code's own catch handles it. Only the type is given.
-namespace jro.interopt
+namespace JRO
 {
     public interface JetEngine
     {
