@@ -15,7 +15,7 @@ using Xunit;
 namespace TelreNor.Tests
 {
     /// <summary>
-    /// Import from MIBELIX-BanCo (issue 11): the wizard, export files at start, versions, type names.
+    /// Import from MIBELIX-BanCo: the wizard, export files at start, versions, type names.
     /// </summary>
     public class BancoTests
     {

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace TelreNor.Tests
 {
-    // Licence, update check, messages, connection test, help and information (issue 10).
+    // Licence, update check, messages, connection test, help and information.
     public class LicenceUpdateTests : IDisposable
     {
         public LicenceUpdateTests()

@@ -12,7 +12,7 @@ using Xunit;
 namespace TelreNor.Tests
 {
     /// <summary>
-    /// Settings, users, change of user and logging (issue 8).
+    /// Settings, users, change of user and logging.
     /// </summary>
     public class SettingsTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace TelreNor.Tests
 {
-    // Start path (issue 2): database check, login, configuration, persons in the database.
+    // Start path: database check, login, configuration, persons in the database.
     public class StartTests
     {
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace TelreNor.Tests
 {
     /// <summary>
-    /// Wizards (issue 7): copy, move, persons to users, backup, restore, autobackup.
+    /// Wizards: copy, move, persons to users, backup, restore, autobackup.
     /// </summary>
     public class WizardBackupTests
     {
