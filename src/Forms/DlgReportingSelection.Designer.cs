@@ -114,7 +114,7 @@ namespace TelreNor.Forms
       this.chkEinschraenkungen.TabIndex = 2;
       this.chkEinschraenkungen.Text = "Einschränkungen";
       this.chkEinschraenkungen.UseVisualStyleBackColor = true;
-      this.chkEinschraenkungen.XmlElementType = default(TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType);
+      this.chkEinschraenkungen.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.eNone;
       this.chkEinschraenkungen.XmlTag = null;
       this.chkEinschraenkungen.CheckedChanged += new System.EventHandler(this.chkEinschränkungen_CheckedChanged);
       // 
@@ -130,7 +130,7 @@ namespace TelreNor.Forms
       this.pnlEinschraenkungen.Size = new System.Drawing.Size(670, 305);
       this.pnlEinschraenkungen.TabIndex = 1;
       this.pnlEinschraenkungen.Title = "                 ";
-      this.pnlEinschraenkungen.XmlElementType = default(TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType);
+      this.pnlEinschraenkungen.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.eNone;
       this.pnlEinschraenkungen.XmlTag = null;
       // 
       // lstVertraege
@@ -145,7 +145,7 @@ namespace TelreNor.Forms
       this.lstVertraege.Padding = new System.Windows.Forms.Padding(2);
       this.lstVertraege.Size = new System.Drawing.Size(644, 124);
       this.lstVertraege.TabIndex = 3;
-      this.lstVertraege.XmlElementType = default(TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType);
+      this.lstVertraege.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.eNone;
       this.lstVertraege.XmlTag = "vertraege";
       // 
       // lstPersonen
@@ -160,7 +160,7 @@ namespace TelreNor.Forms
       this.lstPersonen.Padding = new System.Windows.Forms.Padding(2);
       this.lstPersonen.Size = new System.Drawing.Size(644, 124);
       this.lstPersonen.TabIndex = 2;
-      this.lstPersonen.XmlElementType = default(TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType);
+      this.lstPersonen.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.eNone;
       this.lstPersonen.XmlTag = "personen";
       this.lstPersonen.RowClicked += new System.EventHandler<TelreNor.Controls.CtlSpecialList.CtlSpecialListEventArgs>(this.lstPersonen_RowClicked);
       // 

@@ -168,7 +168,7 @@ namespace TelreNor.Forms
             this.pnlFill.noResize = false;
             this.pnlFill.Size = new System.Drawing.Size(854, 332);
             this.pnlFill.TabIndex = 0;
-            this.pnlFill.XmlElementType = default(TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType);
+            this.pnlFill.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.eNone;
             this.pnlFill.XmlTag = null;
             // 
             // DlgWizzard
