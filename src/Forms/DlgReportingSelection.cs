@@ -306,7 +306,7 @@ namespace TelreNor.Forms
       // Requires a selected person row; the contract list shows that person's contracts.
       string personid = (string)this.lstPersonen.getSelectedRow().Tag;
       System.Xml.XmlDocument doc = this._dbhdl.getPerson(personid);
-      ((RowBuilderReportingVertraege)(object)this.lstVertraege.RowBuilder).onlyLaufendeVertraege = this.chkLaufende.Checked;
+      ((RowBuilderReportingVertraege)this.lstVertraege.RowBuilder).onlyLaufendeVertraege = this.chkLaufende.Checked;
       this.lstVertraege.setXmlValue(doc.DocumentElement.SelectSingleNode("./person").InnerXml);
       this.lstVertraege.scrollToFirstRow();
       this.lstVertraege.selectFirstRow();
