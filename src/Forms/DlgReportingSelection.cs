@@ -239,9 +239,7 @@ namespace TelreNor.Forms
         {
           // Only the vertical position is centred on the owner; an owner 800 high and a dialog 543
           // high give an offset of 128.
-          int top = this.Owner.Location.Y + ((this.Owner.Height - this.Height) / 2);
-
-          this.Top = top;
+          this.Top = this.Owner.Location.Y + ((this.Owner.Height - this.Height) / 2);
         }
       }
       else
