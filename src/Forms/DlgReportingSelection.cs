@@ -261,7 +261,7 @@ namespace TelreNor.Forms
       {
         string personname = "";
         string personnameVorname = "";
-        string firma = "";
+        string ort = "";
 
         // Art 0 is shown with first name and name; any other value uses the firma node. int.Parse
         // throws if the art node is not a number.
@@ -275,14 +275,14 @@ namespace TelreNor.Forms
         {
           personname = o.Document.DocumentElement.SelectSingleNode("./person/basisdaten/firma").InnerText;
         }
-        firma = o.Document.DocumentElement.SelectSingleNode("./person/basisdaten/ort").InnerText;
+        ort = o.Document.DocumentElement.SelectSingleNode("./person/basisdaten/ort").InnerText;
 
         System.Xml.XmlNode elePerson = doc.CreateElement("person");
         n.AppendChild(elePerson);
 
         elePerson.AppendChild(doc.CreateXmlNodeEx("vorname", personnameVorname, false));
         elePerson.AppendChild(doc.CreateXmlNodeEx("name", personname, false));
-        elePerson.AppendChild(doc.CreateXmlNodeEx("ort", firma, false));
+        elePerson.AppendChild(doc.CreateXmlNodeEx("ort", ort, false));
         elePerson.AppendChild(doc.CreateXmlNodeEx("database_id", o.DatabaseId, false));
       }
 
@@ -359,31 +359,31 @@ namespace TelreNor.Forms
       this.pnlEinschraenkungen.Width = this.pnlFill.Width - PADDING_LEFT_PNLEIN - PADDING_LEFT_PNLEIN;
       this.pnlEinschraenkungen.Height = this.pnlFill.Height - PADDING_TOP_PNLEIN - PADDING_BOTTOM_PNLEIN;
 
-      int mtc = 0;
+      int listHeight = 0;
 
       if (this.MiddleMode)
       {
         // With only the person list shown, it takes all the height; a panel height of 327 gives
         // 327 - 23 - 23 = 281.
-        mtc = this.pnlEinschraenkungen.Height - PADDING_TOP_LST - 23;
+        listHeight = this.pnlEinschraenkungen.Height - PADDING_TOP_LST - 23;
       }
       else
       {
         // The two lists share the height equally; a pnlFill height of 447 gives a panel height of
         // 327 and (327 - 23 - 46) / 2 = 129 for each list.
-        mtc = (this.pnlEinschraenkungen.Height - PADDING_TOP_LST - 46) / 2;
+        listHeight = (this.pnlEinschraenkungen.Height - PADDING_TOP_LST - 46) / 2;
       }
 
       this.lstPersonen.Width = this.pnlEinschraenkungen.Width - PADDING_LEFT_LST - PADDING_LEFT_LST;
-      this.lstPersonen.Height = mtc;
+      this.lstPersonen.Height = listHeight;
       this.lstPersonen.doResizeColumns();
       this.lstPersonen.Invalidate();
 
       if (!this.ShortMode && !this.MiddleMode)
       {
         // Places the contract list below the person list plus a gap: 129 + 23 + 23 = 175.
-        this.lstVertraege.Top = mtc + PADDING_TOP_LST + 23;
-        this.lstVertraege.Height = mtc;
+        this.lstVertraege.Top = listHeight + PADDING_TOP_LST + 23;
+        this.lstVertraege.Height = listHeight;
         this.lstVertraege.Width = this.pnlEinschraenkungen.Width - PADDING_LEFT_LST - PADDING_LEFT_LST;
         this.lstVertraege.doResizeColumns();
         this.lstVertraege.Invalidate();
