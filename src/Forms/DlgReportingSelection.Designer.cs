@@ -33,7 +33,7 @@ namespace TelreNor.Forms
       this.chkPrioritaet = new System.Windows.Forms.CheckBox();
       this.chkLaufende = new System.Windows.Forms.CheckBox();
       this.cmbAuswertung = new System.Windows.Forms.ComboBox();
-      this.label2 = new System.Windows.Forms.Label();
+      this.lblAuswertung = new System.Windows.Forms.Label();
       this.pnlBottom.SuspendLayout();
       this.pnlTop.SuspendLayout();
       this.pnlFill.SuspendLayout();
@@ -171,7 +171,7 @@ namespace TelreNor.Forms
       this.pnlWorkTop.Controls.Add(this.chkPrioritaet);
       this.pnlWorkTop.Controls.Add(this.chkLaufende);
       this.pnlWorkTop.Controls.Add(this.cmbAuswertung);
-      this.pnlWorkTop.Controls.Add(this.label2);
+      this.pnlWorkTop.Controls.Add(this.lblAuswertung);
       this.pnlWorkTop.Dock = System.Windows.Forms.DockStyle.Top;
       this.pnlWorkTop.Location = new System.Drawing.Point(0, 0);
       this.pnlWorkTop.Name = "pnlWorkTop";
@@ -219,14 +219,14 @@ namespace TelreNor.Forms
       this.cmbAuswertung.TabIndex = 0;
       this.cmbAuswertung.SelectedIndexChanged += new System.EventHandler(this.CmbAuswertung_SelectedIndexChanged);
       // 
-      // label2
+      // lblAuswertung
       // 
-      this.label2.Location = new System.Drawing.Point(0, 0);
-      this.label2.Name = "label2";
-      this.label2.Size = new System.Drawing.Size(168, 24);
-      this.label2.TabIndex = 0;
-      this.label2.Text = "Gewünschte Auswertung:";
-      this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.lblAuswertung.Location = new System.Drawing.Point(0, 0);
+      this.lblAuswertung.Name = "lblAuswertung";
+      this.lblAuswertung.Size = new System.Drawing.Size(168, 24);
+      this.lblAuswertung.TabIndex = 0;
+      this.lblAuswertung.Text = "Gewünschte Auswertung:";
+      this.lblAuswertung.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
       // DlgReportingSelection
       // 
@@ -272,7 +272,7 @@ namespace TelreNor.Forms
     private System.Windows.Forms.Panel pnlWorkTop;
     private System.Windows.Forms.CheckBox chkLaufende;
     private System.Windows.Forms.ComboBox cmbAuswertung;
-    private System.Windows.Forms.Label label2;
+    private System.Windows.Forms.Label lblAuswertung;
     private TelreNor.Misc.CtlCheckBox.CtlCheckBox chkEinschraenkungen;
     private TelreNor.Misc.CtlTitledPanel.CtlTitledPanel pnlEinschraenkungen;
     private TelreNor.Controls.CtlSpecialList lstPersonen;

@@ -138,7 +138,7 @@ namespace TelreNor.Forms
 
     public void doLargeFontsAdjustments(Misc.CtlMiscThings.LargeFontsChecker.LargeFontsObject obj, Helper.LargeFontsAdaptHelper hlp)
     {
-      hlp.doAdaptLabelWidth(label2, obj, cmbAuswertung);
+      hlp.doAdaptLabelWidth(lblAuswertung, obj, cmbAuswertung);
 
       chkLaufende.Left = cmbAuswertung.Left;
 
