@@ -193,7 +193,7 @@ namespace TelreNor.Forms
             {
                 if (isNew)
                 {
-                    XmlDocument doc = new XmlHandler().createEmptyDoc("TELRENOR Vertragsverwaltung".Replace(" ", ""), "1.40", "1");
+                    XmlDocument doc = new XmlHandler().createEmptyDoc(MyConst.APP_NAME.Replace(" ", ""), MyConst.APP_VERSION, MyConst.APP_RELEASE);
                     XmlNode np = doc.CreateElement("user");
                     doc.DocumentElement.AppendChild(np);
                     np.AppendChild(doc.CreateXmlNodeEx("name", dlg.Username, false));
@@ -402,7 +402,7 @@ namespace TelreNor.Forms
         {
             if (String.IsNullOrEmpty(this.txtAutobackupPath.Text.Trim()))
             { 
-                this.txtAutobackupPath.Text = Path.Combine(Sys.getDataPath(), "autobackup");
+                this.txtAutobackupPath.Text = Path.Combine(Sys.getDataPath(), MyConst.DEFAULT_AUTOBACKUP_PATH);
             }
             if (this.txtAutobackupPath.Text.Equals(Sys.getDataPathWithoutSlash(), StringComparison.CurrentCultureIgnoreCase))
             {
@@ -411,7 +411,7 @@ namespace TelreNor.Forms
                 t += "Ihr Sicherungspfad wird daher auf den Standardsicherungspfad zurückgesetzt." + Environment.NewLine + Environment.NewLine;
                 t += "Bitte wählen Sie bei Bedarf einen anderen Sicherungspfad aus.";
                 MessageBox.Show(this, t, "Bitte anderen Pfad auswählen", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.txtAutobackupPath.Text = Path.Combine(Sys.getDataPath(), "autobackup");
+                this.txtAutobackupPath.Text = Path.Combine(Sys.getDataPath(), MyConst.DEFAULT_AUTOBACKUP_PATH);
             }
         }
 
