@@ -26,18 +26,18 @@ namespace TelreNor.Forms
         private void DlgProduktInfo_Load(object sender, EventArgs e)
         {
             LizenzHandler.LizenzObject liz = MyGlobal.Lizenz.Lizenz;
-            string s = "Version " + MyConst.APP_VERSION + ", Release " + MyConst.APP_RELEASE + MyConst.APP_NAME_EXTENTION.TrimEnd() + Environment.NewLine;
-            s += "Programmdatei vom " + File.GetLastWriteTime(Assembly.GetExecutingAssembly().Location).ToShortDateString() + Environment.NewLine + Environment.NewLine;
-            s += "Lizenz: " + liz.ToString() + Environment.NewLine;
+            string info = "Version " + MyConst.APP_VERSION + ", Release " + MyConst.APP_RELEASE + MyConst.APP_NAME_EXTENTION.TrimEnd() + Environment.NewLine;
+            info += "Programmdatei vom " + File.GetLastWriteTime(Assembly.GetExecutingAssembly().Location).ToShortDateString() + Environment.NewLine + Environment.NewLine;
+            info += "Lizenz: " + liz.ToString() + Environment.NewLine;
             if (!string.IsNullOrEmpty(MyGlobal.Lizenz.composeFullName()))
-                s += "Lizenznehmer: " + MyGlobal.Lizenz.composeFullName() + Environment.NewLine;
+                info += "Lizenznehmer: " + MyGlobal.Lizenz.composeFullName() + Environment.NewLine;
             if (!string.IsNullOrEmpty(liz.Email))
-                s += "E-Mail: " + liz.Email + Environment.NewLine;
+                info += "E-Mail: " + liz.Email + Environment.NewLine;
             if (!string.IsNullOrEmpty(liz.LizKey))
-                s += "Lizenzschlüssel: " + liz.LizKey + Environment.NewLine;
+                info += "Lizenzschlüssel: " + liz.LizKey + Environment.NewLine;
             if (liz.DateRegistered != DateTime.MinValue)
-                s += "Registriert am: " + liz.DateRegistered.ToShortDateString() + Environment.NewLine;
-            this.lblInfo.Text = s;
+                info += "Registriert am: " + liz.DateRegistered.ToShortDateString() + Environment.NewLine;
+            this.lblInfo.Text = info;
         }
 
         private void lnkHomepage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
