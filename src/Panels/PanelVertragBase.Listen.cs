@@ -172,7 +172,7 @@ namespace TelreNor.Panels
         {
             XmlNode n = row == null ? null : row.Tag as XmlNode;
             if (n == null) { return; }
-            string file = Path.Combine(Path.Combine(Sys.getDataPath(), "documentstore"), n.SelectSingleNode("./file_document_store").InnerTextEx());
+            string file = Path.Combine(Path.Combine(Sys.getDataPath(), MyConst.DOCUMENTS_PATH), n.SelectSingleNode("./file_document_store").InnerTextEx());
             try
             {
                 Process.Start(file);
