@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using TelreNor.Classes;
 
 namespace MibelixPrint
 {
@@ -148,7 +149,7 @@ namespace MibelixPrint
                 else
                 {
                     float size = b.Kind == BlockKind.Header ? 18f - 3f * b.Style : 9f;
-                    FontStyle style = (b.Kind == BlockKind.Header || b.Style == 2) ? FontStyle.Bold : FontStyle.Regular;
+                    FontStyle style = (b.Kind == BlockKind.Header || b.Style == MyConst.BLOCK_TEXT_BOLD) ? FontStyle.Bold : FontStyle.Regular;
                     using (Font f = new Font("Arial", size, style))
                     {
                         SizeF sz = g.MeasureString(b.Text, f, area.Width);
