@@ -74,9 +74,9 @@ namespace TelreNor.PanelsWizzards
             lstPersonen.setNodes(nodes);
         }
 
-        private static void setText(XmlElement row, string person)
+        private static void setText(XmlElement row, string personText)
         {
-            row.SetAttribute(CtlWizList.ATTR_TEXT, person + "|" + row["user"].InnerText);
+            row.SetAttribute(CtlWizList.ATTR_TEXT, personText + "|" + row["user"].InnerText);
         }
 
         private void lstPersonen_RowClicked(object sender, Controls.CtlSpecialList.CtlSpecialListEventArgs e)

@@ -22,14 +22,14 @@ namespace TelreNor.Misc.InternetConnectionsCheck
         public void fill(List<InternetConnectionsCheckHandler.ConnectionToTest> connections, string proxyText)
         {
             this.lblProxy.Text = proxyText;
-            string s = "";
+            string text = "";
             foreach (InternetConnectionsCheckHandler.ConnectionToTest c in connections)
             {
-                s += (c.Success ? "[OK]     " : "[FEHLER] ") + c.Title + Environment.NewLine;
-                s += "         " + c.Url + Environment.NewLine;
-                s += "         " + c.Answer + Environment.NewLine + Environment.NewLine;
+                text += (c.Success ? "[OK]     " : "[FEHLER] ") + c.Title + Environment.NewLine;
+                text += "         " + c.Url + Environment.NewLine;
+                text += "         " + c.Answer + Environment.NewLine + Environment.NewLine;
             }
-            this.txtResult.Text = s;
+            this.txtResult.Text = text;
             this.txtResult.Select(0, 0);
         }
 
