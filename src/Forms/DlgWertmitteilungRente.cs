@@ -491,7 +491,7 @@ namespace TelreNor.Forms
             this.pnlFill.noResize = false;
             this.pnlFill.Size = new System.Drawing.Size(706, 669);
             this.pnlFill.TabIndex = 79;
-            this.pnlFill.XmlElementType = default(eXMLElementType);
+            this.pnlFill.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.pnlFill.XmlTag = "wertmitteilung";
             // 
             // tpBottom
@@ -514,13 +514,13 @@ namespace TelreNor.Forms
             this.tpBottom.Padding = new System.Windows.Forms.Padding(15, 31, 15, 12);
             this.tpBottom.Size = new System.Drawing.Size(677, 107);
             this.tpBottom.TabIndex = 14;
-            this.tpBottom.XmlElementType = default(eXMLElementType);
+            this.tpBottom.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.tpBottom.XmlTag = null;
             // 
             // numGarantieleistung
             // 
             this.numGarantieleistung.AllowNegative = false;
-            this.numGarantieleistung.CurrencyType = default(EnumCurrencyType);
+            this.numGarantieleistung.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numGarantieleistung.Location = new System.Drawing.Point(495, 15);
             this.numGarantieleistung.MaxEntry = 999999999.99D;
             this.numGarantieleistung.Name = "numGarantieleistung";
@@ -532,13 +532,13 @@ namespace TelreNor.Forms
             this.numGarantieleistung.TabIndex = 15;
             this.numGarantieleistung.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numGarantieleistung.TooltipForEntry = null;
-            this.numGarantieleistung.Type = default(CtlNumEntry.NumEntryType);
+            this.numGarantieleistung.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numGarantieleistung.ValueAsDouble = 0D;
             this.numGarantieleistung.ValueAsInteger = 0;
             this.numGarantieleistung.ValueAsShort = ((short)(0));
-            this.numGarantieleistung.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numGarantieleistung.XmlElementType = default(eXMLElementType);
-            this.numGarantieleistung.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numGarantieleistung.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numGarantieleistung.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numGarantieleistung.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numGarantieleistung.XmlTag = "garantieleistung";
             // 
             // lblGarantieleistungBez
@@ -574,7 +574,7 @@ namespace TelreNor.Forms
             // numLeistungBeiTod
             // 
             this.numLeistungBeiTod.AllowNegative = false;
-            this.numLeistungBeiTod.CurrencyType = default(EnumCurrencyType);
+            this.numLeistungBeiTod.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numLeistungBeiTod.Location = new System.Drawing.Point(495, 71);
             this.numLeistungBeiTod.MaxEntry = 999999999.99D;
             this.numLeistungBeiTod.Name = "numLeistungBeiTod";
@@ -586,13 +586,13 @@ namespace TelreNor.Forms
             this.numLeistungBeiTod.TabIndex = 17;
             this.numLeistungBeiTod.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numLeistungBeiTod.TooltipForEntry = null;
-            this.numLeistungBeiTod.Type = default(CtlNumEntry.NumEntryType);
+            this.numLeistungBeiTod.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numLeistungBeiTod.ValueAsDouble = 0D;
             this.numLeistungBeiTod.ValueAsInteger = 0;
             this.numLeistungBeiTod.ValueAsShort = ((short)(0));
-            this.numLeistungBeiTod.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numLeistungBeiTod.XmlElementType = default(eXMLElementType);
-            this.numLeistungBeiTod.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numLeistungBeiTod.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numLeistungBeiTod.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numLeistungBeiTod.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numLeistungBeiTod.XmlTag = "leistung_bei_tod";
             // 
             // lblLeistungBeiTod
@@ -621,7 +621,7 @@ namespace TelreNor.Forms
             this.tpTop.Padding = new System.Windows.Forms.Padding(15, 31, 15, 12);
             this.tpTop.Size = new System.Drawing.Size(677, 78);
             this.tpTop.TabIndex = 0;
-            this.tpTop.XmlElementType = default(eXMLElementType);
+            this.tpTop.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.tpTop.XmlTag = "";
             // 
             // lblBezRente
@@ -647,7 +647,7 @@ namespace TelreNor.Forms
             // ctlNumEntry2
             // 
             this.ctlNumEntry2.AllowNegative = false;
-            this.ctlNumEntry2.CurrencyType = default(EnumCurrencyType);
+            this.ctlNumEntry2.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.ctlNumEntry2.Location = new System.Drawing.Point(495, 43);
             this.ctlNumEntry2.MaxEntry = 999999999.99D;
             this.ctlNumEntry2.Name = "ctlNumEntry2";
@@ -659,13 +659,13 @@ namespace TelreNor.Forms
             this.ctlNumEntry2.TabIndex = 2;
             this.ctlNumEntry2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ctlNumEntry2.TooltipForEntry = null;
-            this.ctlNumEntry2.Type = default(CtlNumEntry.NumEntryType);
+            this.ctlNumEntry2.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.ctlNumEntry2.ValueAsDouble = 0D;
             this.ctlNumEntry2.ValueAsInteger = 0;
             this.ctlNumEntry2.ValueAsShort = ((short)(0));
-            this.ctlNumEntry2.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.ctlNumEntry2.XmlElementType = default(eXMLElementType);
-            this.ctlNumEntry2.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.ctlNumEntry2.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.ctlNumEntry2.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.ctlNumEntry2.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.ctlNumEntry2.XmlTag = "summe_beitraege_bisher";
             // 
             // lblNummer
@@ -694,10 +694,10 @@ namespace TelreNor.Forms
             this.dateAm.ShowUpDown = true;
             this.dateAm.Size = new System.Drawing.Size(167, 22);
             this.dateAm.TabIndex = 1;
-            this.dateAm.Type = default(TelreNor.Misc.CtlDateEntry.CtlDateEntry.EnumDateEntryType);
+            this.dateAm.Type = TelreNor.Misc.CtlDateEntry.CtlDateEntry.EnumDateEntryType.Day;
             this.dateAm.ValueAsInteger = 0;
-            this.dateAm.XmlElementType = default(eXMLElementType);
-            this.dateAm.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.dateAm.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.dateAm.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.dateAm.XmlTag = "berechnung_datum";
             this.dateAm.Year = 0;
             // 
@@ -752,7 +752,7 @@ namespace TelreNor.Forms
             this.tpKapital.Size = new System.Drawing.Size(677, 339);
             this.tpKapital.TabIndex = 3;
             this.tpKapital.Title = "Ermittlung des Kapitals";
-            this.tpKapital.XmlElementType = default(eXMLElementType);
+            this.tpKapital.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.tpKapital.XmlTag = null;
             // 
             // label33
@@ -789,7 +789,7 @@ namespace TelreNor.Forms
             // numKapitalNeu
             // 
             this.numKapitalNeu.AllowNegative = true;
-            this.numKapitalNeu.CurrencyType = default(EnumCurrencyType);
+            this.numKapitalNeu.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numKapitalNeu.Location = new System.Drawing.Point(495, 302);
             this.numKapitalNeu.MaxEntry = 999999999.99D;
             this.numKapitalNeu.Name = "numKapitalNeu";
@@ -801,13 +801,13 @@ namespace TelreNor.Forms
             this.numKapitalNeu.TabIndex = 13;
             this.numKapitalNeu.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numKapitalNeu.TooltipForEntry = null;
-            this.numKapitalNeu.Type = default(CtlNumEntry.NumEntryType);
+            this.numKapitalNeu.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numKapitalNeu.ValueAsDouble = 0D;
             this.numKapitalNeu.ValueAsInteger = 0;
             this.numKapitalNeu.ValueAsShort = ((short)(0));
-            this.numKapitalNeu.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numKapitalNeu.XmlElementType = default(eXMLElementType);
-            this.numKapitalNeu.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numKapitalNeu.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numKapitalNeu.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numKapitalNeu.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numKapitalNeu.XmlTag = "kapital_neu";
             // 
             // label24
@@ -844,7 +844,7 @@ namespace TelreNor.Forms
             // numBeteiligungen
             // 
             this.numBeteiligungen.AllowNegative = false;
-            this.numBeteiligungen.CurrencyType = default(EnumCurrencyType);
+            this.numBeteiligungen.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numBeteiligungen.Location = new System.Drawing.Point(495, 258);
             this.numBeteiligungen.MaxEntry = 999999999.99D;
             this.numBeteiligungen.Name = "numBeteiligungen";
@@ -856,13 +856,13 @@ namespace TelreNor.Forms
             this.numBeteiligungen.TabIndex = 12;
             this.numBeteiligungen.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numBeteiligungen.TooltipForEntry = null;
-            this.numBeteiligungen.Type = default(CtlNumEntry.NumEntryType);
+            this.numBeteiligungen.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numBeteiligungen.ValueAsDouble = 0D;
             this.numBeteiligungen.ValueAsInteger = 0;
             this.numBeteiligungen.ValueAsShort = ((short)(0));
-            this.numBeteiligungen.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numBeteiligungen.XmlElementType = default(eXMLElementType);
-            this.numBeteiligungen.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numBeteiligungen.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numBeteiligungen.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numBeteiligungen.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numBeteiligungen.XmlTag = "beteiligung";
             // 
             // label21
@@ -899,7 +899,7 @@ namespace TelreNor.Forms
             // numZinsen
             // 
             this.numZinsen.AllowNegative = false;
-            this.numZinsen.CurrencyType = default(EnumCurrencyType);
+            this.numZinsen.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numZinsen.Location = new System.Drawing.Point(495, 230);
             this.numZinsen.MaxEntry = 999999999.99D;
             this.numZinsen.Name = "numZinsen";
@@ -911,13 +911,13 @@ namespace TelreNor.Forms
             this.numZinsen.TabIndex = 11;
             this.numZinsen.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numZinsen.TooltipForEntry = null;
-            this.numZinsen.Type = default(CtlNumEntry.NumEntryType);
+            this.numZinsen.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numZinsen.ValueAsDouble = 0D;
             this.numZinsen.ValueAsInteger = 0;
             this.numZinsen.ValueAsShort = ((short)(0));
-            this.numZinsen.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numZinsen.XmlElementType = default(eXMLElementType);
-            this.numZinsen.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numZinsen.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numZinsen.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numZinsen.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numZinsen.XmlTag = "zinsen";
             // 
             // label18
@@ -954,7 +954,7 @@ namespace TelreNor.Forms
             // numErtraege
             // 
             this.numErtraege.AllowNegative = true;
-            this.numErtraege.CurrencyType = default(EnumCurrencyType);
+            this.numErtraege.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numErtraege.Location = new System.Drawing.Point(495, 202);
             this.numErtraege.MaxEntry = 999999999.99D;
             this.numErtraege.Name = "numErtraege";
@@ -966,13 +966,13 @@ namespace TelreNor.Forms
             this.numErtraege.TabIndex = 10;
             this.numErtraege.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numErtraege.TooltipForEntry = null;
-            this.numErtraege.Type = default(CtlNumEntry.NumEntryType);
+            this.numErtraege.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numErtraege.ValueAsDouble = 0D;
             this.numErtraege.ValueAsInteger = 0;
             this.numErtraege.ValueAsShort = ((short)(0));
-            this.numErtraege.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numErtraege.XmlElementType = default(eXMLElementType);
-            this.numErtraege.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numErtraege.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numErtraege.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numErtraege.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numErtraege.XmlTag = "ertraege";
             // 
             // lblInvestmentfondsPlusMinus
@@ -1009,7 +1009,7 @@ namespace TelreNor.Forms
             // numInvestmentfonds
             // 
             this.numInvestmentfonds.AllowNegative = false;
-            this.numInvestmentfonds.CurrencyType = default(EnumCurrencyType);
+            this.numInvestmentfonds.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numInvestmentfonds.Location = new System.Drawing.Point(495, 174);
             this.numInvestmentfonds.MaxEntry = 999999999.99D;
             this.numInvestmentfonds.Name = "numInvestmentfonds";
@@ -1021,13 +1021,13 @@ namespace TelreNor.Forms
             this.numInvestmentfonds.TabIndex = 9;
             this.numInvestmentfonds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numInvestmentfonds.TooltipForEntry = null;
-            this.numInvestmentfonds.Type = default(CtlNumEntry.NumEntryType);
+            this.numInvestmentfonds.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numInvestmentfonds.ValueAsDouble = 0D;
             this.numInvestmentfonds.ValueAsInteger = 0;
             this.numInvestmentfonds.ValueAsShort = ((short)(0));
-            this.numInvestmentfonds.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numInvestmentfonds.XmlElementType = default(eXMLElementType);
-            this.numInvestmentfonds.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numInvestmentfonds.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numInvestmentfonds.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numInvestmentfonds.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numInvestmentfonds.XmlTag = "kosten_investmentfonds";
             // 
             // label12
@@ -1064,7 +1064,7 @@ namespace TelreNor.Forms
             // numVerwaltungskosten
             // 
             this.numVerwaltungskosten.AllowNegative = false;
-            this.numVerwaltungskosten.CurrencyType = default(EnumCurrencyType);
+            this.numVerwaltungskosten.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numVerwaltungskosten.Location = new System.Drawing.Point(495, 146);
             this.numVerwaltungskosten.MaxEntry = 999999999.99D;
             this.numVerwaltungskosten.Name = "numVerwaltungskosten";
@@ -1076,13 +1076,13 @@ namespace TelreNor.Forms
             this.numVerwaltungskosten.TabIndex = 8;
             this.numVerwaltungskosten.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numVerwaltungskosten.TooltipForEntry = null;
-            this.numVerwaltungskosten.Type = default(CtlNumEntry.NumEntryType);
+            this.numVerwaltungskosten.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numVerwaltungskosten.ValueAsDouble = 0D;
             this.numVerwaltungskosten.ValueAsInteger = 0;
             this.numVerwaltungskosten.ValueAsShort = ((short)(0));
-            this.numVerwaltungskosten.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numVerwaltungskosten.XmlElementType = default(eXMLElementType);
-            this.numVerwaltungskosten.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numVerwaltungskosten.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numVerwaltungskosten.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numVerwaltungskosten.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numVerwaltungskosten.XmlTag = "verwaltungskosten";
             // 
             // label9
@@ -1119,7 +1119,7 @@ namespace TelreNor.Forms
             // numVertriebskosten
             // 
             this.numVertriebskosten.AllowNegative = false;
-            this.numVertriebskosten.CurrencyType = default(EnumCurrencyType);
+            this.numVertriebskosten.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numVertriebskosten.Location = new System.Drawing.Point(495, 118);
             this.numVertriebskosten.MaxEntry = 999999999.99D;
             this.numVertriebskosten.Name = "numVertriebskosten";
@@ -1131,13 +1131,13 @@ namespace TelreNor.Forms
             this.numVertriebskosten.TabIndex = 7;
             this.numVertriebskosten.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numVertriebskosten.TooltipForEntry = null;
-            this.numVertriebskosten.Type = default(CtlNumEntry.NumEntryType);
+            this.numVertriebskosten.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numVertriebskosten.ValueAsDouble = 0D;
             this.numVertriebskosten.ValueAsInteger = 0;
             this.numVertriebskosten.ValueAsShort = ((short)(0));
-            this.numVertriebskosten.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numVertriebskosten.XmlElementType = default(eXMLElementType);
-            this.numVertriebskosten.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numVertriebskosten.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numVertriebskosten.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numVertriebskosten.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numVertriebskosten.XmlTag = "vertriebskosten";
             // 
             // lblRiesterPlusMinus
@@ -1174,7 +1174,7 @@ namespace TelreNor.Forms
             // numRiester
             // 
             this.numRiester.AllowNegative = false;
-            this.numRiester.CurrencyType = default(EnumCurrencyType);
+            this.numRiester.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numRiester.Location = new System.Drawing.Point(495, 90);
             this.numRiester.MaxEntry = 999999999.99D;
             this.numRiester.Name = "numRiester";
@@ -1186,13 +1186,13 @@ namespace TelreNor.Forms
             this.numRiester.TabIndex = 6;
             this.numRiester.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numRiester.TooltipForEntry = null;
-            this.numRiester.Type = default(CtlNumEntry.NumEntryType);
+            this.numRiester.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numRiester.ValueAsDouble = 0D;
             this.numRiester.ValueAsInteger = 0;
             this.numRiester.ValueAsShort = ((short)(0));
-            this.numRiester.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numRiester.XmlElementType = default(eXMLElementType);
-            this.numRiester.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numRiester.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numRiester.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numRiester.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numRiester.XmlTag = "riester";
             // 
             // label5
@@ -1249,7 +1249,7 @@ namespace TelreNor.Forms
             // numBeitraege
             // 
             this.numBeitraege.AllowNegative = false;
-            this.numBeitraege.CurrencyType = default(EnumCurrencyType);
+            this.numBeitraege.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numBeitraege.Location = new System.Drawing.Point(495, 62);
             this.numBeitraege.MaxEntry = 999999999.99D;
             this.numBeitraege.Name = "numBeitraege";
@@ -1261,19 +1261,19 @@ namespace TelreNor.Forms
             this.numBeitraege.TabIndex = 5;
             this.numBeitraege.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numBeitraege.TooltipForEntry = null;
-            this.numBeitraege.Type = default(CtlNumEntry.NumEntryType);
+            this.numBeitraege.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numBeitraege.ValueAsDouble = 0D;
             this.numBeitraege.ValueAsInteger = 0;
             this.numBeitraege.ValueAsShort = ((short)(0));
-            this.numBeitraege.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numBeitraege.XmlElementType = default(eXMLElementType);
-            this.numBeitraege.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numBeitraege.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numBeitraege.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numBeitraege.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numBeitraege.XmlTag = "beitraege";
             // 
             // numKapitalAlt
             // 
             this.numKapitalAlt.AllowNegative = false;
-            this.numKapitalAlt.CurrencyType = default(EnumCurrencyType);
+            this.numKapitalAlt.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numKapitalAlt.Location = new System.Drawing.Point(495, 34);
             this.numKapitalAlt.MaxEntry = 999999999.99D;
             this.numKapitalAlt.Name = "numKapitalAlt";
@@ -1285,13 +1285,13 @@ namespace TelreNor.Forms
             this.numKapitalAlt.TabIndex = 4;
             this.numKapitalAlt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numKapitalAlt.TooltipForEntry = null;
-            this.numKapitalAlt.Type = default(CtlNumEntry.NumEntryType);
+            this.numKapitalAlt.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.numKapitalAlt.ValueAsDouble = 0D;
             this.numKapitalAlt.ValueAsInteger = 0;
             this.numKapitalAlt.ValueAsShort = ((short)(0));
-            this.numKapitalAlt.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.numKapitalAlt.XmlElementType = default(eXMLElementType);
-            this.numKapitalAlt.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.numKapitalAlt.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numKapitalAlt.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numKapitalAlt.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numKapitalAlt.XmlTag = "kapital_alt";
             // 
             // tpBemerkung
@@ -1307,7 +1307,7 @@ namespace TelreNor.Forms
             this.tpBemerkung.Size = new System.Drawing.Size(677, 91);
             this.tpBemerkung.TabIndex = 18;
             this.tpBemerkung.Title = "Zusätzliche Informationen";
-            this.tpBemerkung.XmlElementType = default(eXMLElementType);
+            this.tpBemerkung.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.tpBemerkung.XmlTag = null;
             // 
             // txtBemerkung
@@ -1318,9 +1318,9 @@ namespace TelreNor.Forms
             this.txtBemerkung.Name = "txtBemerkung";
             this.txtBemerkung.Size = new System.Drawing.Size(647, 48);
             this.txtBemerkung.TabIndex = 19;
-            this.txtBemerkung.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.txtBemerkung.XmlElementType = default(eXMLElementType);
-            this.txtBemerkung.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.txtBemerkung.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.txtBemerkung.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.txtBemerkung.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.txtBemerkung.XmlTag = "bemerkung";
             // 
             // pnlBottom
@@ -1357,7 +1357,7 @@ namespace TelreNor.Forms
             // ctlNumEntry1
             // 
             this.ctlNumEntry1.AllowNegative = false;
-            this.ctlNumEntry1.CurrencyType = default(EnumCurrencyType);
+            this.ctlNumEntry1.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.ctlNumEntry1.Location = new System.Drawing.Point(495, 43);
             this.ctlNumEntry1.MaxEntry = 999999999.99D;
             this.ctlNumEntry1.Name = "ctlNumEntry1";
@@ -1369,13 +1369,13 @@ namespace TelreNor.Forms
             this.ctlNumEntry1.TabIndex = 16;
             this.ctlNumEntry1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.ctlNumEntry1.TooltipForEntry = null;
-            this.ctlNumEntry1.Type = default(CtlNumEntry.NumEntryType);
+            this.ctlNumEntry1.Type = TelreNor.Misc.CtlNumentry.CtlNumEntry.NumEntryType.Double;
             this.ctlNumEntry1.ValueAsDouble = 0D;
             this.ctlNumEntry1.ValueAsInteger = 0;
             this.ctlNumEntry1.ValueAsShort = ((short)(0));
-            this.ctlNumEntry1.XmlClipboardAttributeType = default(eXMLClipboardAttributeType);
-            this.ctlNumEntry1.XmlElementType = default(eXMLElementType);
-            this.ctlNumEntry1.XmlIdentifierAttributeType = default(eXMLIdentifierAttributeType);
+            this.ctlNumEntry1.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.ctlNumEntry1.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.ctlNumEntry1.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.ctlNumEntry1.XmlTag = "garantierte_rente";
             // 
             // label6
