@@ -218,7 +218,7 @@ namespace TelreNor.Forms
             this.pnlFill.noResize = false;
             this.pnlFill.Size = new System.Drawing.Size(1120, 387);
             this.pnlFill.TabIndex = 8;
-            this.pnlFill.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
+            this.pnlFill.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.pnlFill.XmlTag = "nachtrag";
             // 
             // dateAm
@@ -239,8 +239,8 @@ namespace TelreNor.Forms
             this.dateAm.TabIndex = 0;
             this.dateAm.Type = TelreNor.Misc.CtlDateEntry.CtlDateEntry.EnumDateEntryType.Day;
             this.dateAm.ValueAsInteger = 0;
-            this.dateAm.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.dateAm.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.dateAm.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.dateAm.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.dateAm.XmlTag = "aenderung_am";
             this.dateAm.Year = 0;
             // 
@@ -257,7 +257,7 @@ namespace TelreNor.Forms
             // numRente
             // 
             this.numRente.AllowNegative = false;
-            this.numRente.CurrencyType = ((TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType)(0));
+            this.numRente.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numRente.Location = new System.Drawing.Point(923, 160);
             this.numRente.MaxEntry = 999999999.99d;
             this.numRente.Name = "numRente";
@@ -273,9 +273,9 @@ namespace TelreNor.Forms
             this.numRente.ValueAsDouble = 0;
             this.numRente.ValueAsInteger = 0;
             this.numRente.ValueAsShort = ((short)(0));
-            this.numRente.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.numRente.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.numRente.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.numRente.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numRente.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numRente.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numRente.XmlTag = "rente_monatlich";
             // 
             // lblRenteCaption
@@ -307,7 +307,7 @@ namespace TelreNor.Forms
             this.chkRente.Size = new System.Drawing.Size(15, 14);
             this.chkRente.TabIndex = 7;
             this.chkRente.UseVisualStyleBackColor = true;
-            this.chkRente.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
+            this.chkRente.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.chkRente.XmlTag = "rente";
             this.chkRente.CheckedChanged += new System.EventHandler(this.chkRente_CheckedChanged);
             // 
@@ -320,7 +320,7 @@ namespace TelreNor.Forms
             this.chkBeitragsfrei.Size = new System.Drawing.Size(15, 14);
             this.chkBeitragsfrei.TabIndex = 6;
             this.chkBeitragsfrei.UseVisualStyleBackColor = true;
-            this.chkBeitragsfrei.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
+            this.chkBeitragsfrei.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.chkBeitragsfrei.XmlTag = "beitragsfrei";
             // 
             // lblFreistellung
@@ -362,7 +362,7 @@ namespace TelreNor.Forms
             this.chkBuz.Size = new System.Drawing.Size(15, 14);
             this.chkBuz.TabIndex = 5;
             this.chkBuz.UseVisualStyleBackColor = true;
-            this.chkBuz.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
+            this.chkBuz.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.chkBuz.XmlTag = "buz";
             this.chkBuz.CheckedChanged += new System.EventHandler(this.chkBuz_CheckedChanged);
             // 
@@ -389,7 +389,7 @@ namespace TelreNor.Forms
             this.tpBemerkung.Size = new System.Drawing.Size(1085, 172);
             this.tpBemerkung.TabIndex = 9;
             this.tpBemerkung.Title = "Zusätzliche Informationen";
-            this.tpBemerkung.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
+            this.tpBemerkung.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
             this.tpBemerkung.XmlTag = null;
             // 
             // txtBemerkungStammdaten
@@ -400,15 +400,15 @@ namespace TelreNor.Forms
             this.txtBemerkungStammdaten.Name = "txtBemerkungStammdaten";
             this.txtBemerkungStammdaten.Size = new System.Drawing.Size(1055, 129);
             this.txtBemerkungStammdaten.TabIndex = 10;
-            this.txtBemerkungStammdaten.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.txtBemerkungStammdaten.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.txtBemerkungStammdaten.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.txtBemerkungStammdaten.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.txtBemerkungStammdaten.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.txtBemerkungStammdaten.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.txtBemerkungStammdaten.XmlTag = "bemerkung";
             // 
             // ctlNumEntry1
             // 
             this.ctlNumEntry1.AllowNegative = false;
-            this.ctlNumEntry1.CurrencyType = ((TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType)(0));
+            this.ctlNumEntry1.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.ctlNumEntry1.Location = new System.Drawing.Point(369, 159);
             this.ctlNumEntry1.MaxEntry = 100;
             this.ctlNumEntry1.Name = "ctlNumEntry1";
@@ -424,9 +424,9 @@ namespace TelreNor.Forms
             this.ctlNumEntry1.ValueAsDouble = 0;
             this.ctlNumEntry1.ValueAsInteger = 0;
             this.ctlNumEntry1.ValueAsShort = ((short)(0));
-            this.ctlNumEntry1.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.ctlNumEntry1.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.ctlNumEntry1.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.ctlNumEntry1.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.ctlNumEntry1.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.ctlNumEntry1.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.ctlNumEntry1.XmlTag = "dynamik";
             // 
             // label6
@@ -462,7 +462,7 @@ namespace TelreNor.Forms
             // numTransaktionskosten
             // 
             this.numTransaktionskosten.AllowNegative = false;
-            this.numTransaktionskosten.CurrencyType = ((TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType)(0));
+            this.numTransaktionskosten.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numTransaktionskosten.Location = new System.Drawing.Point(369, 103);
             this.numTransaktionskosten.MaxEntry = 999999999.99d;
             this.numTransaktionskosten.Name = "numTransaktionskosten";
@@ -478,15 +478,15 @@ namespace TelreNor.Forms
             this.numTransaktionskosten.ValueAsDouble = 0;
             this.numTransaktionskosten.ValueAsInteger = 0;
             this.numTransaktionskosten.ValueAsShort = ((short)(0));
-            this.numTransaktionskosten.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.numTransaktionskosten.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.numTransaktionskosten.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.numTransaktionskosten.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numTransaktionskosten.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numTransaktionskosten.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numTransaktionskosten.XmlTag = "todesfall";
             // 
             // ctlNumEntry3
             // 
             this.ctlNumEntry3.AllowNegative = false;
-            this.ctlNumEntry3.CurrencyType = ((TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType)(0));
+            this.ctlNumEntry3.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.ctlNumEntry3.Location = new System.Drawing.Point(369, 131);
             this.ctlNumEntry3.MaxEntry = 999999999.99d;
             this.ctlNumEntry3.Name = "ctlNumEntry3";
@@ -502,9 +502,9 @@ namespace TelreNor.Forms
             this.ctlNumEntry3.ValueAsDouble = 0;
             this.ctlNumEntry3.ValueAsInteger = 0;
             this.ctlNumEntry3.ValueAsShort = ((short)(0));
-            this.ctlNumEntry3.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.ctlNumEntry3.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.ctlNumEntry3.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.ctlNumEntry3.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.ctlNumEntry3.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.ctlNumEntry3.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.ctlNumEntry3.XmlTag = "todesfall_summe";
             // 
             // label5
@@ -530,7 +530,7 @@ namespace TelreNor.Forms
             // numErlebensfall
             // 
             this.numErlebensfall.AllowNegative = false;
-            this.numErlebensfall.CurrencyType = ((TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType)(0));
+            this.numErlebensfall.CurrencyType = TelreNor.Misc.CtlMiscThings.Enums.EnumCurrencyType.None;
             this.numErlebensfall.Location = new System.Drawing.Point(369, 75);
             this.numErlebensfall.MaxEntry = 999999999.99d;
             this.numErlebensfall.Name = "numErlebensfall";
@@ -546,9 +546,9 @@ namespace TelreNor.Forms
             this.numErlebensfall.ValueAsDouble = 0;
             this.numErlebensfall.ValueAsInteger = 0;
             this.numErlebensfall.ValueAsShort = ((short)(0));
-            this.numErlebensfall.XmlClipboardAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType)(0));
-            this.numErlebensfall.XmlElementType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType)(0));
-            this.numErlebensfall.XmlIdentifierAttributeType = ((TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType)(0));
+            this.numErlebensfall.XmlClipboardAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLClipboardAttributeType.Default;
+            this.numErlebensfall.XmlElementType = TelreNor.Misc.CtlMiscThings.Enums.eXMLElementType.Default;
+            this.numErlebensfall.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.Default;
             this.numErlebensfall.XmlTag = "erlebensfall";
             // 
             // label8
