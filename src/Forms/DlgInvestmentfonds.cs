@@ -42,8 +42,8 @@ namespace TelreNor.Forms
             if (Node != null)
             {
                 XmlDocument tmp_doc = new XmlDocument();
-                XmlNode foundNode = tmp_doc.CreateXmlNodeEx("investmentfond", Node.InnerXml, true);
-                this._xHdl.readDataFromXml(tmp_doc, foundNode, this.pnlFill);
+                XmlNode node = tmp_doc.CreateXmlNodeEx("investmentfond", Node.InnerXml, true);
+                this._xHdl.readDataFromXml(tmp_doc, node, this.pnlFill);
             }
 
             // Applied explicitly after loading, so the number field's type follows the loaded

@@ -38,10 +38,10 @@ namespace TelreNor.Forms
     
     private bool plausi()
     {
-      string ret = getInput(pnlFill);
-      ret += getInput(tpBemerkung);
+      string inputText = getInput(pnlFill);
+      inputText += getInput(tpBemerkung);
 
-      if (String.IsNullOrEmpty(ret))
+      if (String.IsNullOrEmpty(inputText))
       {
         MessageBox.Show("Es wurden keine Daten eingegeben.", "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;

@@ -60,9 +60,9 @@ namespace TelreNor.Forms
             // When Node is null, the controls keep their designer defaults.
             if (Node != null)
             {
-                XmlDocument d = new XmlDocument();                
-                XmlNode n = d.CreateXmlNodeEx("nachtrag", Node.InnerXml, true);
-               _xHdl.readDataFromXml(d,n,pnlFill);
+                XmlDocument doc = new XmlDocument();                
+                XmlNode node = doc.CreateXmlNodeEx("nachtrag", Node.InnerXml, true);
+               _xHdl.readDataFromXml(doc,node,pnlFill);
             }
 
             // Setting Checked while reading the XML raises CheckedChanged only if the value
@@ -73,11 +73,11 @@ namespace TelreNor.Forms
 
         private bool plausi()
         {
-            string s = getInput(pnlFill);
-            s += getInput(tpBemerkung);
+            string inputText = getInput(pnlFill);
+            inputText += getInput(tpBemerkung);
             
             // The check fails only when both the main panel and the notes panel give no input.
-            if (string.IsNullOrEmpty(s))
+            if (string.IsNullOrEmpty(inputText))
             {
                 MessageBox.Show("Es wurden keine Daten eingegeben.",
                     "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -99,12 +99,12 @@ namespace TelreNor.Forms
             // unchanged.
             if (this.plausi())
             {
-                XmlDocument d = new XmlDocument();                
-                XmlNode n= d.CreateXmlNodeEx("nachtrag","", false);
-                _xHdl.writeDataToXml(d, n,pnlFill);
+                XmlDocument doc = new XmlDocument();                
+                XmlNode node= doc.CreateXmlNodeEx("nachtrag","", false);
+                _xHdl.writeDataToXml(doc, node,pnlFill);
                 // Node is replaced by a freshly written node only after the input check has
                 // passed.
-                Node = n;
+                Node = node;
                 this.DialogResult = DialogResult.OK;
             }
         }

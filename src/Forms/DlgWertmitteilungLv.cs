@@ -236,13 +236,13 @@ namespace TelreNor.Forms
       {
       // Collects the input of every panel, including hidden ones; OK is refused only when all of
       // them together give an empty string.
-      string mi = getInput(tpTop);
-      mi += getInput(tpGuthaben);
-      mi += getInput(tpBuz);
-      mi += getInput(tpBottom);
-      mi += getInput(tpBemerkung);
+      string inputText = getInput(tpTop);
+      inputText += getInput(tpGuthaben);
+      inputText += getInput(tpBuz);
+      inputText += getInput(tpBottom);
+      inputText += getInput(tpBemerkung);
 
-      if (string.IsNullOrEmpty(mi))
+      if (string.IsNullOrEmpty(inputText))
         {
         MessageBox.Show("Es wurden keine Daten eingegeben.", "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;

@@ -334,12 +334,12 @@ namespace TelreNor.Forms
         /// </summary>
         private bool plausi()
         {
-            string input1 = this.getInput(this.tpTop);
-            input1 += this.getInput(this.tpKapital);
-            input1 += this.getInput(this.tpBottom);
-            input1 += this.getInput(this.tpBemerkung);
+            string inputText = this.getInput(this.tpTop);
+            inputText += this.getInput(this.tpKapital);
+            inputText += this.getInput(this.tpBottom);
+            inputText += this.getInput(this.tpBemerkung);
 
-            if (string.IsNullOrEmpty(input1))
+            if (string.IsNullOrEmpty(inputText))
             {
                 MessageBox.Show("Es wurden keine Daten eingegeben.", "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 
