@@ -31,7 +31,7 @@ namespace TelreNor.Forms {
       this.ctlNumEntry4 = new TelreNor.Misc.CtlNumentry.CtlNumEntry(this.components);
       this.label1 = new System.Windows.Forms.Label();
       this.txtBezeichnung = new TelreNor.Misc.CtlTextBox.CtlTextBox();
-      this.lblInhaber = new System.Windows.Forms.Label();
+      this.lblLeistung = new System.Windows.Forms.Label();
       this.cmbLeistung = new TelreNor.Misc.CtlComboBox.CtlComboBox(this.components);
       this.lblBezeichnung = new System.Windows.Forms.Label();
       this.tpBemerkung = new TelreNor.Misc.CtlTitledPanel.CtlTitledPanel();
@@ -52,7 +52,7 @@ namespace TelreNor.Forms {
       this.pnlFill.Controls.Add(this.ctlNumEntry4);
       this.pnlFill.Controls.Add(this.label1);
       this.pnlFill.Controls.Add(this.txtBezeichnung);
-      this.pnlFill.Controls.Add(this.lblInhaber);
+      this.pnlFill.Controls.Add(this.lblLeistung);
       this.pnlFill.Controls.Add(this.cmbLeistung);
       this.pnlFill.Controls.Add(this.lblBezeichnung);
       this.pnlFill.Controls.Add(this.tpBemerkung);
@@ -156,15 +156,15 @@ namespace TelreNor.Forms {
       this.txtBezeichnung.XmlIdentifierAttributeType = TelreNor.Misc.CtlMiscThings.Enums.eXMLIdentifierAttributeType.none;
       this.txtBezeichnung.XmlTag = "bezeichnung";
       // 
-      // lblInhaber
+      // lblLeistung
       // 
-      this.lblInhaber.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
-      this.lblInhaber.Location = new System.Drawing.Point(17, 19);
-      this.lblInhaber.Name = "lblInhaber";
-      this.lblInhaber.Size = new System.Drawing.Size(249, 22);
-      this.lblInhaber.TabIndex = 78;
-      this.lblInhaber.Text = "Art der Leistung";
-      this.lblInhaber.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.lblLeistung.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.lblLeistung.Location = new System.Drawing.Point(17, 19);
+      this.lblLeistung.Name = "lblLeistung";
+      this.lblLeistung.Size = new System.Drawing.Size(249, 22);
+      this.lblLeistung.TabIndex = 78;
+      this.lblLeistung.Text = "Art der Leistung";
+      this.lblLeistung.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
       // cmbLeistung
       // 
@@ -280,7 +280,7 @@ namespace TelreNor.Forms {
 
         private Misc.CtlPanel.CtlPanel pnlFill;
         private Misc.CtlTextBox.CtlTextBox txtBezeichnung;
-        private System.Windows.Forms.Label lblInhaber;
+        private System.Windows.Forms.Label lblLeistung;
         private Misc.CtlComboBox.CtlComboBox cmbLeistung;
         private System.Windows.Forms.Label lblBezeichnung;
         private Misc.CtlTitledPanel.CtlTitledPanel tpBemerkung;

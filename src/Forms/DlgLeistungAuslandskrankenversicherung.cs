@@ -17,7 +17,7 @@ namespace TelreNor.Forms
     
     public void doLargeFontsAdjustments(LargeFontsObject obj, LargeFontsAdaptHelper hlp)
     {
-      hlp.doAdaptLabelWidth(lblInhaber, obj, cmbLeistung);
+      hlp.doAdaptLabelWidth(lblLeistung, obj, cmbLeistung);
       hlp.doAdaptLabelWidth(lblBezeichnung, obj, txtBezeichnung);
       hlp.doAdaptLabelWidth(label1, obj, ctlNumEntry1);
       hlp.doAdaptLabelWidth(label2, obj, ctlNumEntry4);
