@@ -170,11 +170,11 @@ namespace TelreNor.Forms
                     // contract.
                     if (row.Tag is DbHandler.DbResultObject)
                     {
-                        ((PanelGesamtliste)(object)this.pnlWork.Controls[0]).loadPersonInTree((DbHandler.DbResultObject)row.Tag, true);
+                        ((PanelGesamtliste)this.pnlWork.Controls[0]).loadPersonInTree((DbHandler.DbResultObject)row.Tag, true);
                     }
                     else if (row.Tag is XmlNode)
                     {
-                        ((PanelGesamtliste)(object)this.pnlWork.Controls[0]).loadVertragInTree((XmlNode)row.Tag);
+                        ((PanelGesamtliste)this.pnlWork.Controls[0]).loadVertragInTree((XmlNode)row.Tag);
                     }
                 }
                 else if (format.Equals("TelreNor.Classes.MyTreeNode"))
@@ -663,10 +663,10 @@ namespace TelreNor.Forms
             if (ctlListSpecials.Count > 0)
             {
                 // When more than one special list is found, the second one receives the keys.
-                Controls.CtlSpecialList ctlSpecialList = (Controls.CtlSpecialList)(object)ctlListSpecials[ctlListSpecials.Count > 1 ? 1 : 0];
+                Controls.CtlSpecialList ctlSpecialList = (Controls.CtlSpecialList)ctlListSpecials[ctlListSpecials.Count > 1 ? 1 : 0];
                 if (e.Control && (e.KeyCode == Keys.F))
                 {
-                    ((Controls.CtlSpecialList)ctlSpecialList).showSearch();
+                    ctlSpecialList.showSearch();
                     e.Handled = true;
                 }
                 else if (e.KeyCode == Keys.Delete)
@@ -675,7 +675,7 @@ namespace TelreNor.Forms
                     if (ctlSpecialList.ListType != TelreNor.Controls.CtlSpecialList.EnumListType.eAktionen
                         && ctlSpecialList.ListType != TelreNor.Controls.CtlSpecialList.EnumListType.eVertraege)
                     {
-                        ((PanelBase)(object)this.pnlWork.Controls[0]).DeleteInList(ctlSpecialList, true);
+                        ((PanelBase)this.pnlWork.Controls[0]).DeleteInList(ctlSpecialList, true);
                         e.Handled = true;
                     }
                 }

@@ -109,7 +109,7 @@ namespace TelreNor.Forms
             // InnerXml copies only the children. The attributes of the stored element are dropped
             // and rebuilt below.
             xConNodeVertrag.InnerXml = node.XmlNode.InnerXml;
-            id = node.XmlNode.Attributes["id"].Value.ToString();
+            id = node.XmlNode.Attributes["id"].Value;
           }
           else
           {
@@ -806,7 +806,7 @@ namespace TelreNor.Forms
           {
             if (p.getSelectedVertrag() != null)
             {
-              if (((XmlNode)p.getSelectedVertrag().Tag).Attributes["id"].Value.ToString().Equals(MyGlobal.config.Config.getUserObject4ActualUser().LastSelectedVertrag))
+              if (((XmlNode)p.getSelectedVertrag().Tag).Attributes["id"].Value.Equals(MyGlobal.config.Config.getUserObject4ActualUser().LastSelectedVertrag))
               {
                 p.loadVertragInTree((XmlNode)p.getSelectedVertrag().Tag);
               }

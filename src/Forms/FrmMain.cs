@@ -405,13 +405,13 @@ namespace TelreNor.Forms
                                                            , MyEnums.EnumItemType.ePerson);
             mnuContext.Items[1].Image = ic.createCircleImage(28
                                                            , "#ffffff"
-                                                           , (ImageCreator.TextObject)null
+                                                           , null
                                                            , new ImageCreator.ImageObject() { Image = TelreNor.Properties.Resources.vertrag }
                                                            , false);
 
             mnuContext.Items[3].Image = ic.createCircleImage(28
                                                             ,  "#ffffff"
-                                                            , (ImageCreator.TextObject)null
+                                                            , null
                                                             , new ImageCreator.ImageObject() { Image = TelreNor.Properties.Resources.vertrag_schnell }
                                                             , false);
 
