@@ -544,7 +544,7 @@ namespace TelreNor.Forms
                         // SetValue overwrites an existing entry of the same name, so enabling
                         // twice leaves a single entry pointing at TelreNorReminder.exe in the
                         // application folder.
-                        key.SetValue("TELRENOR Vertragsverwaltung", Path.Combine(TelreNor.Classes.Sys.getApplicationPath(), "TelreNorReminder.exe"), Microsoft.Win32.RegistryValueKind.String);
+                        key.SetValue("TELRENOR Vertragsverwaltung", Path.Combine(TelreNor.Classes.Sys.getApplicationPath(), MyConst.FILENAME_REMINDER), Microsoft.Win32.RegistryValueKind.String);
                     }
                 }
                 else

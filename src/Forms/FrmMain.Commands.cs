@@ -648,7 +648,7 @@ namespace TelreNor.Forms {
 
 		private void rbHilfeCmdFernwartung_ItemClick(object sender, ItemClickEventArgs e) {
 			string appPath = Sys.getApplicationPath();
-			System.Diagnostics.Process.Start(System.IO.Path.Combine(appPath, "TelreNorFernwartung.exe"));
+			System.Diagnostics.Process.Start(System.IO.Path.Combine(appPath, MyConst.FILENAME_FERNWARTUNG));
 		}
 
 		private void rbHilfeCmdSystem_ItemClick(object sender, ItemClickEventArgs e) {

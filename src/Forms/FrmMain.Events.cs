@@ -28,7 +28,7 @@ namespace TelreNor.Forms
 
             // Passing REMINDER_START on the command line suppresses the startup reminders.
             // NO_LAST_STATE likewise skips restoring the last state.
-            if (!Environment.GetCommandLineArgs().Contains("REMINDER_START"))
+            if (!Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_REMINDER))
             {
                 if (MyGlobal.config.Config.TerminerinnerungProgrammstart)
                 {
@@ -41,7 +41,7 @@ namespace TelreNor.Forms
 
             this.showGesamtliste();
 
-            if (!Environment.GetCommandLineArgs().Contains("NO_LAST_STATE"))
+            if (!Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_LAST_STATE))
             {
                 this.loadLastState();
             }
@@ -526,8 +526,8 @@ namespace TelreNor.Forms
         {
             // The manual is expected at hilfe\vvwhilfe.pdf under the application directory and
             // opens with the default program for PDF files.
-            String f = Path.Combine(Sys.getApplicationPath(), "hilfe");
-            f = Path.Combine(f, "vvwhilfe.pdf");
+            String f = Path.Combine(Sys.getApplicationPath(), MyConst.HELP_PATH);
+            f = Path.Combine(f, MyConst.HELP_FILE);
             Process.Start(f);
         }
 

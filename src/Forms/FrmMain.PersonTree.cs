@@ -52,7 +52,7 @@ namespace TelreNor.Forms
       if (treeView.Nodes.Count == 0) { return null; }
 
       // Spaces are removed because XML element names cannot contain them.
-      XmlDocument xNewDoc = xmlHandler.createEmptyDoc("TELRENOR Vertragsverwaltung".Replace(" ", ""), "1.40", "1");
+      XmlDocument xNewDoc = xmlHandler.createEmptyDoc(MyConst.APP_NAME.Replace(" ", ""), MyConst.APP_VERSION, MyConst.APP_RELEASE);
 
       MyTreeNode nodeParent = (MyTreeNode)treeView.Nodes[0];
 
@@ -847,9 +847,8 @@ namespace TelreNor.Forms
     {
       #region check for noupdatecheck arg
 
-      string check = "NOUPDATECHECK";
       // The argument must match exactly, including case.
-      if (Environment.GetCommandLineArgs().Contains(check)) { return; }
+      if (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_NO_UPDATE_CHECK)) { return; }
 
       #endregion
 
