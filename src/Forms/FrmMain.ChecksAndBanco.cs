@@ -700,7 +700,7 @@ namespace TelreNor.Forms
                 WizzardHandler whdl = new WizzardHandler();
                 whdl.DicExtraData.Add("bhdl", new BackupHandler());
                 // The document returned by the backup wizard is not used here.
-                XmlDocument doc = whdl.createAndShowWizzard(WizzardHandler.EnumWizzardType.eBackup, WizzardHandler.EnumWizzardSubType.eNone);
+                whdl.createAndShowWizzard(WizzardHandler.EnumWizzardType.eBackup, WizzardHandler.EnumWizzardSubType.eNone);
             }
         }
 

@@ -190,8 +190,7 @@ namespace TelreNor.Forms {
 							// Each stored file is duplicated so the copy owns its documents and
 							// deleting one contract does not remove files the other still points
 							// to.
-							string s = dhdl.doMakeDuplicate(n.InnerText);
-							n.InnerText = s;
+							n.InnerText = dhdl.doMakeDuplicate(n.InnerText);
 						}
 					}
 				}
