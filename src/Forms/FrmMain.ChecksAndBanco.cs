@@ -182,31 +182,31 @@ namespace TelreNor.Forms
                 else
                 {
                     int diff = TelreNor.Classes.Sys.getDiffIndaysFromRealDates(TelreNor.Classes.Sys.getActualDateAsInt(), MyGlobal.config.Config.BackupLastDate);
-                    int i = 0;
+                    int iWarnDays = 0;
                     // BackupWarningDays is an index, not a day count: 0→7, 1→14, 2→21, 3→30, 4→60.
-                    // Any other value leaves i at 0, so the warning shows once more than 0 days
+                    // Any other value leaves iWarnDays at 0, so the warning shows once more than 0 days
                     // have passed. With index 3, a backup 31 days old warns and one 30 days old
                     // does not.
                     switch (MyGlobal.config.Config.BackupWarningDays)
                     {
                         case 0:
-                            i = 7;
+                            iWarnDays = 7;
                             break;
                         case 1:
-                            i = 14;
+                            iWarnDays = 14;
                             break;
                         case 2:
-                            i = 21;
+                            iWarnDays = 21;
                             break;
                         case 3:
-                            i = 30;
+                            iWarnDays = 30;
                             break;
                         case 4:
-                            i = 60;
+                            iWarnDays = 60;
                             break;
                     }
 
-                    if (diff > i)
+                    if (diff > iWarnDays)
                     {
                         string strQuery = "Ihre letzte manuelle Datensicherung ist " + diff.ToString() + " Tage her.\n\n";
                         strQuery += "Möchten Sie jetzt eine Datensicherung durchführen?";
@@ -272,7 +272,7 @@ namespace TelreNor.Forms
             }
             else
             {
-                BancoHandler _bhdl = null;
+                BancoHandler bhdl = null;
                 WizzardHandler.EnumWizzardSubType eWst = WizzardHandler.EnumWizzardSubType.eNone;
 
                 // Order matters: versions are tried newest first, and the first one whose handler
@@ -288,7 +288,7 @@ namespace TelreNor.Forms
                 {
                     try
                     {
-                        _bhdl = new BancoHandler(eMod);
+                        bhdl = new BancoHandler(eMod);
 
                         #region Subtype-Mapping
                         
@@ -305,7 +305,7 @@ namespace TelreNor.Forms
 
                         // A constructor never returns null, so the first mode that constructs ends
                         // the loop.
-                        if (_bhdl != null)
+                        if (bhdl != null)
                             break;
                     }
                     catch (Exception exc)
@@ -317,7 +317,7 @@ namespace TelreNor.Forms
 
                 #region MIBELIX-BanCo-Notification for Support:
                 // Null here means every mode threw.
-                if (_bhdl == null)
+                if (bhdl == null)
                 {
                     string strQuery = "Über diesen Menüpunkt können Sie direkt und komfortabel Ihre Verträge aus den Umsatzdaten der ";
                     strQuery += "Homebankingsoftware MIBELIX-BanCo übernehmen. Leider ist auf Ihrem System die Software \"MIBELIX-BanCo\" nicht installiert. \n\n";
@@ -331,14 +331,14 @@ namespace TelreNor.Forms
                 {
                     #region try and apikey
                     
-                    _bhdl.setApiKey(); 
+                    bhdl.setApiKey(); 
                     #endregion
 
 
                     WizzardHandler whdl = new WizzardHandler();
                     // The wizard reaches the handler through the key "bhdl"; backup and restore
                     // use the same key for a BackupHandler.
-                    whdl.DicExtraData.Add("bhdl", _bhdl);
+                    whdl.DicExtraData.Add("bhdl", bhdl);
                     XmlDocument doc = whdl.createAndShowWizzard(WizzardHandler.EnumWizzardType.eBancoImport, eWst);
                     // Nothing is imported when the wizard returns no document.
                     if (doc != null)
@@ -350,7 +350,7 @@ namespace TelreNor.Forms
                         }
                         catch (Exception exc)
                         {
-                            _bhdl.close();
+                            bhdl.close();
                             throw exc;
                         }
                         finally
@@ -360,7 +360,7 @@ namespace TelreNor.Forms
                     }
 
 
-                    _bhdl.close();
+                    bhdl.close();
                 }
 
 
@@ -567,10 +567,10 @@ namespace TelreNor.Forms
             // Moved without selecting, so the selection stays on the category node whose panel is
             // refreshed below.
             moveTreeNodeToPosition(nodeSource, nodeTarget, false);
-            MyTreeNode t = (MyTreeNode)treeView.SelectedNode;
+            MyTreeNode selectedNode = (MyTreeNode)treeView.SelectedNode;
             // A selected category node with a Uc is expected to carry a PanelCategory.
-            if (t != null && t.isCategoryNode && t.Uc != null)
-                ((PanelCategory)t.Uc).refreshData(t);
+            if (selectedNode != null && selectedNode.isCategoryNode && selectedNode.Uc != null)
+                ((PanelCategory)selectedNode.Uc).refreshData(selectedNode);
 
         }
 

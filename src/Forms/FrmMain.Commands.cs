@@ -586,10 +586,10 @@ namespace TelreNor.Forms {
 						// getSelectedVertrag reads the three-level setting, so the old value is
 						// restored briefly to find the contract node in the tree as it was built
 						// before the change; the new value is put back at once.
-						bool tempb = MyGlobal.config.Config.TreeViewThreeLevels;
+						bool new_threelevels_mode = MyGlobal.config.Config.TreeViewThreeLevels;
 						MyGlobal.config.Config.TreeViewThreeLevels = old_threelevels_mode;
 						var tn_with_config = TreeHandler.getSelectedVertrag();
-						MyGlobal.config.Config.TreeViewThreeLevels = tempb;
+						MyGlobal.config.Config.TreeViewThreeLevels = new_threelevels_mode;
 
 						MyTreeNode tn = TreeHandler.getSelectedPerson();
 						if (tn != null && tn.DatabaseId != null) {
@@ -672,15 +672,15 @@ namespace TelreNor.Forms {
 			// Without the key (no msinfo, e.g. under Mono) nothing is started.
 			object strMsInfoPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Shared Tools\MSINFO")?.GetValue("Path");
 			if (strMsInfoPath != null) {
-				string strError = strMsInfoPath.ToString();
-				if (string.IsNullOrEmpty(strError)) {
+				string strMsInfoFile = strMsInfoPath.ToString();
+				if (string.IsNullOrEmpty(strMsInfoFile)) {
 					return;
 				}
 				// The program only starts when the registry path names a file that exists.
-				if (!File.Exists(strError)) {
+				if (!File.Exists(strMsInfoFile)) {
 					return;
 				}
-				Process.Start(strError);
+				Process.Start(strMsInfoFile);
 			}
 		}
 

@@ -188,10 +188,10 @@ namespace TelreNor.Forms
                         TreeNode parent = dragNode.Parent;
                         // Both indexes are taken within the dragged node's parent. Equal indexes
                         // mean the node was dropped onto itself, so nothing is moved.
-                        Int32 pos1 = parent.Nodes.IndexOf(dNode);
-                        Int32 pos2 = parent.Nodes.IndexOf(dragNode);
+                        Int32 posDrop = parent.Nodes.IndexOf(dNode);
+                        Int32 posDrag = parent.Nodes.IndexOf(dragNode);
 
-                        if (pos1 != pos2)
+                        if (posDrop != posDrag)
                         {
                             this.moveTreeNodeToPosition(dragNode, dNode, true);
                         }
@@ -588,9 +588,9 @@ namespace TelreNor.Forms
         {
             // The person is saved before the ids are read, so the assignment works on stored data.
             this.savePerson();
-            string vNr = TreeHandler.getSelectedVertrag().DatabaseId;
+            string selectedVertragDbId = TreeHandler.getSelectedVertrag().DatabaseId;
             string selectedPersonDbId = TreeHandler.getSelectedPerson().DatabaseId;
-            MyGlobal.frmMain.doAssign(EnumAssignCameFrom.eContextMenu, vNr, selectedPersonDbId);
+            MyGlobal.frmMain.doAssign(EnumAssignCameFrom.eContextMenu, selectedVertragDbId, selectedPersonDbId);
         }
 
         private void FrmMain_KeyDown(object sender, KeyEventArgs e)

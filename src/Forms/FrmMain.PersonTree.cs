@@ -600,11 +600,11 @@ namespace TelreNor.Forms
       if (MyGlobal.config.Config.TreeViewThreeLevels)
       {
         CategoryHelper cHlp = new CategoryHelper();
-        MyEnums.EnumCategoryType itemType = cHlp.getCategory4Item(vertraege[sourceIndex].ItemType);
+        MyEnums.EnumCategoryType categoryType = cHlp.getCategory4Item(vertraege[sourceIndex].ItemType);
         int startIndex = 0;
         for (int i = 0; i < vertraege.Count; i++)
         {
-          if (cHlp.getCategory4Item(vertraege[i].ItemType).Equals(itemType))
+          if (cHlp.getCategory4Item(vertraege[i].ItemType).Equals(categoryType))
           {
             startIndex = i;
             break;
@@ -616,7 +616,7 @@ namespace TelreNor.Forms
         // category.
         targetIndex -= startIndex;
         sourceIndex -= startIndex;
-        MyTreeNode nParent = TreeHandler.findCategory(itemType);
+        MyTreeNode nParent = TreeHandler.findCategory(categoryType);
         nParent.Nodes.RemoveAt(sourceIndex);
         nParent.Nodes.Insert(targetIndex, nSource);
       }
@@ -636,14 +636,14 @@ namespace TelreNor.Forms
     {
       if (treeView.Nodes.Count > 0)
       {
-        MandantenHandler mdlg = new MandantenHandler();
+        MandantenHandler mhdl = new MandantenHandler();
         XmlDocument xDoc = createXml();
         // The attribute is added only for the database write and removed again before the
         // snapshot. Otherwise _formerXml would never equal createXml output.
-        mdlg.addUserAttribute(xDoc, treeView.Nodes[0]);
+        mhdl.addUserAttribute(xDoc, treeView.Nodes[0]);
         string databaseId = dbHandler.savePerson(xDoc, ((MyTreeNode)treeView.Nodes[0]).DatabaseId, null, null);
         ((MyTreeNode)treeView.Nodes[0]).DatabaseId = databaseId;
-        mdlg.removeUserAttribute(xDoc);
+        mhdl.removeUserAttribute(xDoc);
         _formerXml = xDoc.InnerXml;
 
         if (pnlWork.Controls.Count > 0 && (pnlWork.Controls[0] is PanelGesamtliste))
@@ -737,13 +737,13 @@ namespace TelreNor.Forms
           // earlier value stays.
           if (MyGlobal.config.Config.TreeViewThreeLevels)
           {
-            string s = string.Empty;
+            string sCats = string.Empty;
             foreach (MyTreeNode n in treeView.Nodes[0].Nodes)
             {
               // Collapsed categories are stored as enum names joined with '|', e.g. "eBank|".
-              if (n.isCategoryNode && !n.IsExpanded) { s += n.CategoryType.ToString() + "|"; }
+              if (n.isCategoryNode && !n.IsExpanded) { sCats += n.CategoryType.ToString() + "|"; }
             }
-            MyGlobal.config.Config.getUserObject4ActualUser().LastCallapsedCategoriesThreeLevels = s;
+            MyGlobal.config.Config.getUserObject4ActualUser().LastCallapsedCategoriesThreeLevels = sCats;
           }
 
           #endregion
