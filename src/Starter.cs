@@ -60,8 +60,8 @@ namespace TelreNor
 
 			// REMINDER_START and CHECK_FOR_MISSING_UPDATES switch to short special runs that end
 			// without opening the main window.
-			bool isReminderStart = (Environment.GetCommandLineArgs().Contains("REMINDER_START"));
-            bool isCheckForMissingUpdates = (Environment.GetCommandLineArgs().Contains("CHECK_FOR_MISSING_UPDATES"));
+			bool isReminderStart = (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_REMINDER));
+            bool isCheckForMissingUpdates = (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_CHECK_FOR_MISSING_UPDATES));
 
             // Testen, ob mindestens .NET 4.0 vorhanden ist
             if (!new DotNetVersionHandler().checkRightDotNetVersion(4, 0, "TELRENOR Vertragsverwaltung"))
@@ -100,7 +100,7 @@ namespace TelreNor
 
             // After a restore, the program always ends. A new start, if chosen, goes through the
             // delayed starter so that this process can exit first.
-            if (Environment.GetCommandLineArgs().Contains("RESTORE"))
+            if (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_RESTORE))
             {
                 // externes Restoring
                 if (new RestoreFromExternHandler().doRestoreFromStartup())
