@@ -64,7 +64,7 @@ namespace TelreNor
             bool isCheckForMissingUpdates = (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_CHECK_FOR_MISSING_UPDATES));
 
             // Testen, ob mindestens .NET 4.0 vorhanden ist
-            if (!new DotNetVersionHandler().checkRightDotNetVersion(4, 0, "TELRENOR Vertragsverwaltung"))
+            if (!new DotNetVersionHandler().checkRightDotNetVersion(MyConst.DOT_NET_MAJOR_NUMBER, MyConst.DOT_NET_MINOR_NUMBER, MyConst.APP_NAME))
             {
                 endProgram();
                 return;
@@ -73,7 +73,7 @@ namespace TelreNor
             // Testen, ob DataPah existiert
             if (!Directory.Exists(Sys.getDataPath()))
             {
-                string text = "Der in der Datei \"" + Path.Combine(Sys.getApplicationPath(), "datapath.xml") + "\" angegebene Datenpfad \n";
+                string text = "Der in der Datei \"" + Path.Combine(Sys.getApplicationPath(), MyConst.DATAPATH_FILE) + "\" angegebene Datenpfad \n";
                 text += "\"" + Sys.getDataPath() + "\" existiert nicht.\n";
                 text += "Das Programm kann nicht ausgeführt werden und wird beendet.";
                 MessageBox.Show(text, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -111,7 +111,7 @@ namespace TelreNor
                     if (MessageBox.Show(s, "TELRENOR Vertragsverwaltung", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // The delayed starter receives this executable's path and a delay of 1000.
-                        System.Diagnostics.Process.Start(Path.Combine(Sys.getApplicationPath(), "TelreNorDelayedStarter.exe"), "exe=" + Application.ExecutablePath + " delay=1000");
+                        System.Diagnostics.Process.Start(Path.Combine(Sys.getApplicationPath(), MyConst.FILENAME_DELAYED_STARTER), "exe=" + Application.ExecutablePath + " delay=1000");
                     }
                 }
                 endProgram();
@@ -119,7 +119,7 @@ namespace TelreNor
             }
 
             // Testen, ob DB im DataPath gefunden wird
-            MyGlobal.dbFilename = Path.Combine(Sys.getDataPath(), "datenbk\\telrenor.mdb");
+            MyGlobal.dbFilename = Path.Combine(Sys.getDataPath(), MyConst.DB_FILE);
             if (!File.Exists(MyGlobal.dbFilename))
             {
                 string text = "Die Datenbankdatei \"" + MyGlobal.dbFilename + "\" kann nicht gefunden werden.\n";
@@ -173,7 +173,7 @@ namespace TelreNor
             if (!isReminderStart)
                 if (MyGlobal.config.Config.AutobackupActivated && MyGlobal.config.Config.AutobackupCount > 0)
                 {
-                    new AutobackupHandler(Path.Combine(Sys.getApplicationPath(), "autobackup")).doAutobackup();
+                    new AutobackupHandler(Path.Combine(Sys.getApplicationPath(), MyConst.DEFAULT_AUTOBACKUP_PATH)).doAutobackup();
                 }
 
             bool alreadyLoggedInFromReminderstart = false;
@@ -250,7 +250,7 @@ namespace TelreNor
             // "1.40" is parsed after swapping '.' for ',', so it becomes 1,4 only if the current
             // culture uses ',' as the decimal separator. checkNumberFormats must run before this
             // line; with a '.' culture, double.Parse would read "1,40" as 140.
-            if (!new DbHandler(MyGlobal.dbFilename).doUpdateIfNeeded(double.Parse("1.40".Replace('.', ',')), int.Parse("1"), false))
+            if (!new DbHandler(MyGlobal.dbFilename).doUpdateIfNeeded(double.Parse(MyConst.APP_VERSION.Replace('.', ',')), int.Parse(MyConst.APP_RELEASE), false))
             {
                 endProgram();
                 return;
@@ -481,7 +481,7 @@ namespace TelreNor
                 MyGlobal.config.Config.CompactCounter++;
 
 
-                if (MyGlobal.config.Config.CompactCounter >= 5)
+                if (MyGlobal.config.Config.CompactCounter >= MyConst.DB_COMPACT_THRESHOLD)
                 {
                     MyGlobal.config.Config.CompactCounter = 0;
 
