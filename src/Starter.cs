@@ -610,7 +610,7 @@ namespace TelreNor
             {
                 LogHandler.getInstance().doLogError(ex);
 
-                string appName = "Version: 1.40 Release: 1";
+                string appName = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
 
                 if (MyGlobal.Lizenz != null)
                 {
@@ -636,7 +636,7 @@ namespace TelreNor
             {
                 LogHandler.getInstance().doLogError(ex);
 
-                string appName = "Version: 1.40 Release: 1";
+                string appName = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
 
                 if (MyGlobal.Lizenz != null)
                 {
