@@ -87,10 +87,10 @@ namespace TelreNor
             // Testen, ob Rechte im DataPath OK sind
             if (!checkRightsInDataPath())
             {
-                string textRef = "Es bestehen keine Lösch-/Schreibrechte im Verzeichnis \"" + Sys.getDataPath() + "\".\n"; 
-                textRef += "Bitte passen Sie die Zugriffsrechte an.\n"; 
-                textRef += "Das Programm kann nicht ausgeführt werden und wird beendet.\n";
-                MessageBox.Show(textRef, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                string text = "Es bestehen keine Lösch-/Schreibrechte im Verzeichnis \"" + Sys.getDataPath() + "\".\n"; 
+                text += "Bitte passen Sie die Zugriffsrechte an.\n"; 
+                text += "Das Programm kann nicht ausgeführt werden und wird beendet.\n";
+                MessageBox.Show(text, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 endProgram();
                 return;
@@ -569,16 +569,16 @@ namespace TelreNor
 
             // From here on, true means the system short date matches the German layout. The
             // warning below is shown only when this ends up false.
-            bool doShowError = slDateStd.Equals(dpDateStd);
+            bool isGermanDateFormat = slDateStd.Equals(dpDateStd);
 
-            if (doShowError)
+            if (isGermanDateFormat)
             {
                 // Positions 2 and 5 are where the two dots sit in tt.mm.jjjj. This rejects a short
                 // date that happens to equal the German one but is laid out differently.
-                doShowError = slDateStd.Substring(2, 1).Equals(".") && slDateStd.Substring(5, 1).Equals(".");
+                isGermanDateFormat = slDateStd.Substring(2, 1).Equals(".") && slDateStd.Substring(5, 1).Equals(".");
             }
 
-            if (!doShowError)
+            if (!isGermanDateFormat)
             {
                 string text = "Achtung:\r\r";
                 text += "Ihr auf dem Computer eingestelltes Datumsformat weicht von der deutschen Vorgabe (tt.mm.jjjj) ab. ";
@@ -610,18 +610,18 @@ namespace TelreNor
             {
                 LogHandler.getInstance().doLogError(ex);
 
-                string appName = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
+                string appInfo = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
 
                 if (MyGlobal.Lizenz != null)
                 {
                     // The licence type is added only once the licence is loaded, because errors
                     // can occur before that.
-                    appName = appName + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
+                    appInfo = appInfo + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
                 }
 
                 // Only an Exit answer ends the program; otherwise the application keeps running
                 // after the error dialog.
-                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appName) == ErrorHandler.EnumRetCode.Exit)
+                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appInfo) == ErrorHandler.EnumRetCode.Exit)
                 {
                     endProgram();
                 }
@@ -636,14 +636,14 @@ namespace TelreNor
             {
                 LogHandler.getInstance().doLogError(ex);
 
-                string appName = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
+                string appInfo = "Version: " + MyConst.APP_VERSION + " Release: " + MyConst.APP_RELEASE;
 
                 if (MyGlobal.Lizenz != null)
                 {
-                    appName = appName + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
+                    appInfo = appInfo + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
                 }
 
-                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appName) == ErrorHandler.EnumRetCode.Exit)
+                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appInfo) == ErrorHandler.EnumRetCode.Exit)
                 {
                     endProgram();
                 }
