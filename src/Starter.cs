@@ -107,8 +107,7 @@ namespace TelreNor
                 {
                     // Programm automatisch starten
 
-                    string s = "Möchten Sie TELRENOR Vertragsverwaltung gleich starten?";
-                    if (MessageBox.Show(s, "TELRENOR Vertragsverwaltung", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Möchten Sie TELRENOR Vertragsverwaltung gleich starten?", "TELRENOR Vertragsverwaltung", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // The delayed starter receives this executable's path and a delay of 1000.
                         System.Diagnostics.Process.Start(Path.Combine(Sys.getApplicationPath(), MyConst.FILENAME_DELAYED_STARTER), "exe=" + Application.ExecutablePath + " delay=1000");

@@ -341,8 +341,7 @@ namespace TelreNor.Creators
         /// </summary>
         public UserControl createCategoryPanel(Classes.MyEnums.EnumCategoryType categoryType)
         {
-            UserControl uctrl = new Panels.PanelCategory(categoryType);
-            return uctrl;
+            return new Panels.PanelCategory(categoryType);
         }
     }
 }

@@ -370,8 +370,7 @@ namespace TelreNor.Helper
 				// Enum.Parse is case-sensitive here and throws an ArgumentException for text that
 				// matches no member. That includes a display string whose branch is absent above,
 				// such as one with a space or an umlaut.
-				var itemType = (MyEnums.EnumItemType)Enum.Parse(typeof(MyEnums.EnumItemType), parseValue);
-				return itemType;
+				return (MyEnums.EnumItemType)Enum.Parse(typeof(MyEnums.EnumItemType), parseValue);
 			}
 		}
 
