@@ -16,7 +16,6 @@ namespace TelreNor.Classes
     /// </summary>
     public static partial class Sys
     {
-        private const string FILENAME_DATAPATH = "datapath.xml";
         private const string DATE_FORMAT = "dd.MM.yyyy";
 
         #region Pfade
@@ -32,7 +31,7 @@ namespace TelreNor.Classes
         /// </summary>
         public static string getDataPath()
         {
-            string file = Path.Combine(getApplicationPath(), FILENAME_DATAPATH);
+            string file = Path.Combine(getApplicationPath(), MyConst.DATAPATH_FILE);
             string path = "";
             if (File.Exists(file))
             {
