@@ -169,9 +169,9 @@ namespace TelreNor.Composers
 
         public string composeAbteilungPosition(XmlNode xNode)
         {
-            string strInner = xNode.SelectSingleNode("./abteilung").InnerText;
+            string strAbteilung = xNode.SelectSingleNode("./abteilung").InnerText;
             string strPosition = xNode.SelectSingleNode("./position").InnerText;
-            return strInner + "\n" + strPosition;
+            return strAbteilung + "\n" + strPosition;
         }
 
         /// <summary>
@@ -180,13 +180,13 @@ namespace TelreNor.Composers
         /// </summary>
         public string composeUnfallGegner(XmlNode xNode)
         {
-            string s1 = (xNode.SelectSingleNode("./gegner_vorname").InnerText + " " +
+            string strGegnerName = (xNode.SelectSingleNode("./gegner_vorname").InnerText + " " +
                          xNode.SelectSingleNode("./gegner_name").InnerText).Trim();
 
-            string s2 = (xNode.SelectSingleNode("./gegner_telefon").InnerText + " " +
+            string strGegnerKontakt = (xNode.SelectSingleNode("./gegner_telefon").InnerText + " " +
                          xNode.SelectSingleNode("./gegner_email").InnerText).Trim();
 
-            return s1 + "\n" + s2;
+            return strGegnerName + "\n" + strGegnerKontakt;
         }
 
         /// <summary>
