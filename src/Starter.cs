@@ -90,7 +90,7 @@ namespace TelreNor
                 string text = "Es bestehen keine Lösch-/Schreibrechte im Verzeichnis \"" + Sys.getDataPath() + "\".\n"; 
                 text += "Bitte passen Sie die Zugriffsrechte an.\n"; 
                 text += "Das Programm kann nicht ausgeführt werden und wird beendet.\n";
-                MessageBox.Show(text, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(text, MyConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 endProgram();
                 return;
@@ -107,7 +107,7 @@ namespace TelreNor
                 {
                     // Programm automatisch starten
 
-                    if (MessageBox.Show("Möchten Sie TELRENOR Vertragsverwaltung gleich starten?", "TELRENOR Vertragsverwaltung", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Möchten Sie TELRENOR Vertragsverwaltung gleich starten?", MyConst.APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // The delayed starter receives this executable's path and a delay of 1000.
                         System.Diagnostics.Process.Start(Path.Combine(Sys.getApplicationPath(), MyConst.FILENAME_DELAYED_STARTER), "exe=" + Application.ExecutablePath + " delay=1000");
@@ -551,7 +551,7 @@ namespace TelreNor
                     text += "Dezimaltrennzeichen = ,\t(Komma)\r";
                     text += "Symbol für Zifferngruppierung = .\t(Punkt)\r\r";
                     text += "Bei falschen Einstellungen kann es zu Problemen bei der Datenentschlüsselung kommen.";
-                    MessageBox.Show(text, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(text, MyConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -583,7 +583,7 @@ namespace TelreNor
                 text += "Ihr auf dem Computer eingestelltes Datumsformat weicht von der deutschen Vorgabe (tt.mm.jjjj) ab. ";
                 text += "Bitte berichtigen Sie Ihr eingestelltes Datumsformat. \r\r";
                 text += "Bei falschen Einstellungen kann es zu Problemen bei der Programmausführung kommen.";
-                MessageBox.Show(text, "TELRENOR Vertragsverwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(text, MyConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 LogHandler.getInstance().doLog("Starter - checkDateFormat - " + text);
             }
         }
@@ -620,7 +620,7 @@ namespace TelreNor
 
                 // Only an Exit answer ends the program; otherwise the application keeps running
                 // after the error dialog.
-                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appInfo) == ErrorHandler.EnumRetCode.Exit)
+                if (new ErrorHandler().showErrorDialog(ex, MyConst.APP_NAME, true, appInfo) == ErrorHandler.EnumRetCode.Exit)
                 {
                     endProgram();
                 }
@@ -642,7 +642,7 @@ namespace TelreNor
                     appInfo = appInfo + " Lizenztype: " + MyGlobal.Lizenz.Lizenz.LizType.ToString();
                 }
 
-                if (new ErrorHandler().showErrorDialog(ex, "TELRENOR Vertragsverwaltung", true, appInfo) == ErrorHandler.EnumRetCode.Exit)
+                if (new ErrorHandler().showErrorDialog(ex, MyConst.APP_NAME, true, appInfo) == ErrorHandler.EnumRetCode.Exit)
                 {
                     endProgram();
                 }
