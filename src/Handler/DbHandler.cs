@@ -1042,8 +1042,8 @@ namespace TelreNor.Handler
             // The live file is copied to a temp file, compacted into a second temp file, and that
             // file replaces the original. Any error is swallowed; if the original is gone by then,
             // its first copy is put back. Both temp files are removed afterwards either way.
-            string tempNameNew = Path.Combine(Sys.getDataPath(), "datenbk\\telrenor_temp.mdb");
-            string tempNameOld = Path.Combine(Sys.getDataPath(), "datenbk\\telrenor_compact.mdb");
+            string tempNameNew = Path.Combine(Sys.getDataPath(), MyConst.DB_TEMP_FILE);
+            string tempNameOld = Path.Combine(Sys.getDataPath(), MyConst.DB_COMPACT_FILE);
 
             try
             {

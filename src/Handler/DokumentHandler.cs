@@ -14,7 +14,7 @@ namespace TelreNor.Handler
     /// </summary>
     public class DokumentHandler
     {
-        private string _rootPath = Path.Combine(Sys.getDataPath(), "documentstore");
+        private string _rootPath = Path.Combine(Sys.getDataPath(), MyConst.DOCUMENTS_PATH);
         private Misc.DlgProgress.DlgProgress _dlg = null;
 
         public DokumentHandler()
@@ -94,7 +94,7 @@ namespace TelreNor.Handler
 
         public string doMakeDuplicate(string sourceFileName)
         {
-            string rootPath = Path.Combine(Classes.Sys.getDataPath(), "documentstore");
+            string rootPath = Path.Combine(Classes.Sys.getDataPath(), MyConst.DOCUMENTS_PATH);
             string sourceFilePath = Path.Combine(rootPath, sourceFileName);
             // The copy keeps the source extension but gets a fresh GUID name, so it never
             // overwrites the original; the full path is returned, not the bare name.
@@ -129,7 +129,7 @@ namespace TelreNor.Handler
                         {
                             // Built the same way as the paths from Directory.GetFiles so the
                             // Contains comparison below matches; the comparison is case-sensitive.
-                            listDocumentstoreValid.Add(Path.Combine(Path.Combine(Sys.getDataPath(), "documentstore"), subNode.InnerText));
+                            listDocumentstoreValid.Add(Path.Combine(Path.Combine(Sys.getDataPath(), MyConst.DOCUMENTS_PATH), subNode.InnerText));
                         }
 
                     }

@@ -79,7 +79,7 @@ namespace TelreNor.Handler
             {
                 // Without a control file, the "LOGGING" command-line argument switches on full
                 // logging for this run only.
-                if (Environment.GetCommandLineArgs().Contains("LOGGING"))
+                if (Environment.GetCommandLineArgs().Contains(MyConst.COMMANDLINE_ARGS_LOGGING))
                 {
                     IsLogAvailable = true;
                     LogLevel = EnumLogLevel.eAll;

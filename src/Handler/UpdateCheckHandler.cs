@@ -88,14 +88,14 @@ namespace TelreNor.Handler
 				number.NumberDecimalSeparator = ".";
 
                 //Prüfen ob eine neuere Version geupdated werden soll...
-				if ((double.Parse("1.40", number) < double.Parse(VersionFromServer, number)))
+				if ((double.Parse(MyConst.APP_VERSION, number) < double.Parse(VersionFromServer, number)))
 				{
 					blnRetVal = true;
 				}
-                else if (double.Parse("1.40", number) == double.Parse(VersionFromServer, number))
+                else if (double.Parse(MyConst.APP_VERSION, number) == double.Parse(VersionFromServer, number))
 				{
 					//Wenn die Version gleich ist, muss die Release verglichen werden...
-					if (int.Parse("1") < int.Parse(ReleaseFromServer))
+					if (int.Parse(MyConst.APP_RELEASE) < int.Parse(ReleaseFromServer))
 					{
 						blnRetVal = true;
 					}
@@ -108,10 +108,10 @@ namespace TelreNor.Handler
 
 					conf.ApplicationName = "TELRENOR Vertragsverwaltung";
 					conf.DescriptionFromServer = descr;
-                    conf.Release = "1";
+                    conf.Release = MyConst.APP_RELEASE;
 					conf.ReleaseFromServer = ReleaseFromServer;
                     conf.Url = "https://updates.example/download-updates-version-1";
-                    conf.Version = "1.40";
+                    conf.Version = MyConst.APP_VERSION;
 					conf.VersionFromServer = VersionFromServer;
 					conf.ExeFileDate = new System.IO.FileInfo(Assembly.GetExecutingAssembly().Location).LastWriteTime.ToShortDateString();
 					conf.CameFromButton = cameFromButton;
