@@ -1042,8 +1042,8 @@ namespace TelreNor.Handler
             // The live file is copied to a temp file, compacted into a second temp file, and that
             // file replaces the original. Any error is swallowed; if the original is gone by then,
             // its first copy is put back. Both temp files are removed afterwards either way.
-            string tempNameNew = Path.Combine(Sys.getDataPath(), MyConst.DB_TEMP_FILE);
-            string tempNameOld = Path.Combine(Sys.getDataPath(), MyConst.DB_COMPACT_FILE);
+            string tempFile = Path.Combine(Sys.getDataPath(), MyConst.DB_TEMP_FILE);
+            string compactFile = Path.Combine(Sys.getDataPath(), MyConst.DB_COMPACT_FILE);
 
             try
             {
@@ -1052,19 +1052,19 @@ namespace TelreNor.Handler
                 // The database password is decrypted from MyGlobal.dmfk with getPassPhrase(), so
                 // both connection strings must use the same key that DbConnectionCreator uses for
                 // the live file.
-                string sourceConnection = "PROVIDER=MICROSOFT.ACE.OLEDB.12.0;DATA SOURCE=" + tempNameNew + ";JET OLEDB:DATABASE Password =\"" + Crypter.Decrypt(MyGlobal.dmfk, getPassPhrase()) + "\";";
+                string sourceConnection = "PROVIDER=MICROSOFT.ACE.OLEDB.12.0;DATA SOURCE=" + tempFile + ";JET OLEDB:DATABASE Password =\"" + Crypter.Decrypt(MyGlobal.dmfk, getPassPhrase()) + "\";";
                 // Engine Type=5 asks for the ACE/Jet 4 file format in the compacted copy.
-                string destinationConnection = "PROVIDER=MICROSOFT.ACE.OLEDB.12.0;DATA SOURCE=" + tempNameOld + ";JET OLEDB:DATABASE PASSWORD =\"" + Crypter.Decrypt(MyGlobal.dmfk, getPassPhrase()) + "\";Jet OLEDB:Engine Type=5";
+                string destinationConnection = "PROVIDER=MICROSOFT.ACE.OLEDB.12.0;DATA SOURCE=" + compactFile + ";JET OLEDB:DATABASE PASSWORD =\"" + Crypter.Decrypt(MyGlobal.dmfk, getPassPhrase()) + "\";Jet OLEDB:Engine Type=5";
 
-                if (File.Exists(tempNameNew))
+                if (File.Exists(tempFile))
                 {
-                    File.Delete(tempNameNew);
+                    File.Delete(tempFile);
                 }
-                File.Copy(MyGlobal.dbFilename, tempNameNew);
+                File.Copy(MyGlobal.dbFilename, tempFile);
 
-                if (File.Exists(tempNameOld))
+                if (File.Exists(compactFile))
                 {
-                    File.Delete(tempNameOld);
+                    File.Delete(compactFile);
                 }
 
                 // CompactDatabase requires that the destination does not exist, which is why the
@@ -1072,24 +1072,24 @@ namespace TelreNor.Handler
                 jetEngine.CompactDatabase(sourceConnection, destinationConnection);
 
                 File.Delete(MyGlobal.dbFilename);
-                File.Copy(tempNameOld, MyGlobal.dbFilename);
+                File.Copy(compactFile, MyGlobal.dbFilename);
             }
             catch (Exception)
             {
-                if (!File.Exists(MyGlobal.dbFilename) && File.Exists(tempNameNew))
+                if (!File.Exists(MyGlobal.dbFilename) && File.Exists(tempFile))
                 {
-                    File.Copy(tempNameNew, MyGlobal.dbFilename);
+                    File.Copy(tempFile, MyGlobal.dbFilename);
                 }
             }
 
-            if (File.Exists(tempNameOld))
+            if (File.Exists(compactFile))
             {
-                File.Delete(tempNameOld);
+                File.Delete(compactFile);
             }
 
-            if (File.Exists(tempNameNew))
+            if (File.Exists(tempFile))
             {
-                File.Delete(tempNameNew);
+                File.Delete(tempFile);
             }
         }
 
