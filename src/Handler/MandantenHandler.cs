@@ -63,7 +63,7 @@ namespace TelreNor.Handler
             XmlAttribute attr = person.Attributes[ATTR_USER];
             if (attr == null)
             {
-                attr = (XmlAttribute)person.Attributes.Append(doc.CreateAttributeEx(ATTR_USER, ""));
+                attr = person.Attributes.Append(doc.CreateAttributeEx(ATTR_USER, ""));
             }
             attr.Value = owner;
         }

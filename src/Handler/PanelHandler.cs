@@ -160,7 +160,7 @@ namespace TelreNor.Handler
                     string bold    = _mhlp.mapItemTypeToString(tn.ItemType);
                     string regular = "";
 
-                    var ro = (TextComposer.ComposeReturnObject)null;
+                    TextComposer.ComposeReturnObject ro = null;
 
                     switch (tn.ItemType)
                     {
@@ -298,7 +298,7 @@ namespace TelreNor.Handler
 
                     var pu = (PanelBase)_pnlWork.Controls[i];
 
-                    var ltn = (MyTreeNode)null;
+                    MyTreeNode ltn = null;
 
                     if (pu.LinkedTreeNode != null)
                     {

@@ -143,7 +143,7 @@ namespace TelreNor.Handler
 							var foundCtl = findCtlSpecialList(itemCtl1);
 							if (foundCtl != null)
 							{
-								return foundCtl as CtlSpecialList;
+								return foundCtl;
 							}
 						}
 					}
