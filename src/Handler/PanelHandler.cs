@@ -263,7 +263,7 @@ namespace TelreNor.Handler
                 ////if document is set, comparison is done
                 ////if any difference is detected between the db document and the datagridview document, panel will not be unloaded
 
-                var xmld = (XmlDocument)null;
+                var dbDoc = (XmlDocument)null;
 
                 // remove gesamtliste
                 for (var i = _pnlWork.Controls.Count - 1; i > 0; i--)
@@ -290,7 +290,7 @@ namespace TelreNor.Handler
 
                 var ro = dbh.getAllPersonen("WHERE id = '" + dbh.maskId(ptn.DatabaseId) + "'", null, null, null, true)[0];
 
-                xmld = ro.Document;
+                dbDoc = ro.Document;
 
                 for (var i = _pnlWork.Controls.Count - 1; i > 0; i--)
                 {
@@ -329,27 +329,27 @@ namespace TelreNor.Handler
                             && ltn.ItemType != MyEnums.EnumItemType.eNone
                             && ltn.ItemType != MyEnums.EnumItemType.ePerson)
                         {
-                            var ccn = "";
-                            var mdxelement = xmld.DocumentElement.SelectSingleNode("./person/vertrag[@id='" + ltn.DatabaseId + "']");
+                            var dbXml = "";
+                            var dbVertrag = dbDoc.DocumentElement.SelectSingleNode("./person/vertrag[@id='" + ltn.DatabaseId + "']");
                             // If the contract is not in the stored document, the compare string
                             // stays empty and the panel goes only if it also writes nothing.
-                            if (mdxelement != null)
+                            if (dbVertrag != null)
                             {
-                                ccn = mdxelement.InnerXml;
+                                dbXml = dbVertrag.InnerXml;
                             }
 
-                            var dt = new XmlDocument();
-                            var xn = dt.CreateXmlNodeEx("root", "", false);
-                            dt.AppendChild(xn);
+                            var panelDoc = new XmlDocument();
+                            var xn = panelDoc.CreateXmlNodeEx("root", "", false);
+                            panelDoc.AppendChild(xn);
 
                             foreach (TabPage page in ((TabControl)(pu.Controls[0])).TabPages)
                             {
-                                _xhdl.writeDataToXml(dt, dt.DocumentElement, page);
+                                _xhdl.writeDataToXml(panelDoc, panelDoc.DocumentElement, page);
                             }
 
                             // Unload only when the stored contract XML equals what the panel
                             // writes now, so pages with unsaved edits stay loaded.
-                            rem = ccn.Equals(dt.DocumentElement.InnerXml);
+                            rem = dbXml.Equals(panelDoc.DocumentElement.InnerXml);
                         }
 
                         if (rem)
