@@ -146,9 +146,7 @@ namespace TelreNor.Handler
                     _lblHeadingBold.Width = TextRenderer.MeasureText(_lblHeadingBold.Text, _lblHeadingBold.Font).Width + _lblHeadingBold.Padding.Left + _lblHeadingBold.Padding.Right;
 
                     // Leading spaces set the count apart from the bold category name.
-                    var temp = "     ";
-
-                    _lblHeadingRegular.Text  = temp + "(Anzahl: " + tn.Nodes.Count.ToString() + ")";
+                    _lblHeadingRegular.Text  = "     (Anzahl: " + tn.Nodes.Count.ToString() + ")";
                     _lblHeadingRegular.Width = TextRenderer.MeasureText(_lblHeadingRegular.Text, _lblHeadingRegular.Font).Width + _lblHeadingRegular.Padding.Left + _lblHeadingRegular.Padding.Right;
 
                     _picOwnName.Visible = true;
@@ -263,8 +261,6 @@ namespace TelreNor.Handler
                 ////if document is set, comparison is done
                 ////if any difference is detected between the db document and the datagridview document, panel will not be unloaded
 
-                var dbDoc = (XmlDocument)null;
-
                 // remove gesamtliste
                 for (var i = _pnlWork.Controls.Count - 1; i > 0; i--)
                 {
@@ -288,9 +284,7 @@ namespace TelreNor.Handler
 
                 var dbh = new DbHandler(MyGlobal.dbFilename);
 
-                var ro = dbh.getAllPersonen("WHERE id = '" + dbh.maskId(ptn.DatabaseId) + "'", null, null, null, true)[0];
-
-                dbDoc = ro.Document;
+                var dbDoc = dbh.getAllPersonen("WHERE id = '" + dbh.maskId(ptn.DatabaseId) + "'", null, null, null, true)[0].Document;
 
                 for (var i = _pnlWork.Controls.Count - 1; i > 0; i--)
                 {
@@ -339,8 +333,7 @@ namespace TelreNor.Handler
                             }
 
                             var panelDoc = new XmlDocument();
-                            var xn = panelDoc.CreateXmlNodeEx("root", "", false);
-                            panelDoc.AppendChild(xn);
+                            panelDoc.AppendChild(panelDoc.CreateXmlNodeEx("root", "", false));
 
                             foreach (TabPage page in ((TabControl)(pu.Controls[0])).TabPages)
                             {
