@@ -260,9 +260,7 @@ namespace TelreNor.Handler
             // The combined key sorts by date, then time. Example: Datum 5 and Uhrzeit 1430 give
             // 51430, which sorts after Datum 5 and Uhrzeit 930 at 50930. This holds only while
             // Uhrzeit stays below 10000.
-            var sortedList = erg.OrderBy(x => (long)x.Datum * 10000 + x.Uhrzeit);
-
-            erg = sortedList.ToList();
+            erg = erg.OrderBy(x => (long)x.Datum * 10000 + x.Uhrzeit).ToList();
 
             return erg;
         }
@@ -359,7 +357,7 @@ namespace TelreNor.Handler
 
                 myCommand.CommandText = sql;
 
-                int x = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 if (outerTransaction == null)
                 {
@@ -606,13 +604,11 @@ namespace TelreNor.Handler
                 myCommand.Connection = con;
                 myCommand.Transaction = trans;
 
-                int x = 0;
-
                 // hier alle bisherigen Konfigurationen rausnehmen
                 myCommand.CommandText = "DELETE * FROM " + tbl + " ";
                 // Deleting and inserting share one transaction, so the table is never left empty
                 // if the insert fails.
-                x = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 string sqlCmd = "INSERT INTO " + tbl + "  (id, xml) VALUES (@id, @xml)";
 
@@ -622,7 +618,7 @@ namespace TelreNor.Handler
                 myCommand.Parameters.Add(new OleDbParameter("@xml", ch.doEncrypt(doc.InnerXml)));
 
                 myCommand.CommandText = sqlCmd;
-                x = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 trans.Commit();
             }
@@ -662,7 +658,7 @@ namespace TelreNor.Handler
 
                 myCommand.Parameters.Add(new OleDbParameter("@id", maskId(id)));
 
-                int x = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
                 trans.Commit();
             }
             catch (Exception ex)
@@ -696,7 +692,7 @@ namespace TelreNor.Handler
                 // rolls back to the previous set. Every entry in the list is written, including
                 // the synthesised administrator.
                 myCommand.CommandText = "DELETE * FROM tbl_users";
-                int x = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 foreach (DbResultObject dro in users)
                 {
@@ -720,7 +716,7 @@ namespace TelreNor.Handler
                     myCommand.Parameters.Add(new OleDbParameter("@xml", ch.doEncrypt(dro.Document.InnerXml)));
 
                     myCommand.CommandText = sql;
-                    x = myCommand.ExecuteNonQuery();
+                    myCommand.ExecuteNonQuery();
                 }
 
                 trans.Commit();
@@ -909,14 +905,14 @@ namespace TelreNor.Handler
                 // added in the same order as the placeholders in the statement.
                 myCommand.Parameters.Add(new OleDbParameter("@id_key", "db_version_number"));
 
-                int z = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 myCommand.Parameters.Clear();
 
                 myCommand.Parameters.Add(new OleDbParameter("@my_value", appReleaseNumber.ToString()));
                 myCommand.Parameters.Add(new OleDbParameter("@id_key", "db_release_number"));
 
-                z = myCommand.ExecuteNonQuery();
+                myCommand.ExecuteNonQuery();
 
                 // am Ende wird die Versionsnummer des Dokument zu MyConst.APP_VERSION gemacht und
                 // gespeichert

@@ -435,9 +435,7 @@ namespace TelreNor.Handler
 		{
 			if (n != null && n.XmlNode != null)
 			{
-				bool b = _dhlp.isLaufenderVertrag(n.XmlNode);
-
-				if (b)
+				if (_dhlp.isLaufenderVertrag(n.XmlNode))
 				{
 					// A running contract gets its plain icon back; a contract that has ended gets
 					// the crossed-out icon once, because the suffix is appended only if missing.
