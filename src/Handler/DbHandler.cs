@@ -952,7 +952,7 @@ namespace TelreNor.Handler
 
             try
             {
-                int z = 0;
+                int applied = 0;
 
                 List<DbResultObject> users = getAllUsers(con, trans);
                 // getAllUsers always returns at least the synthesised administrator, so users[0]
@@ -960,7 +960,7 @@ namespace TelreNor.Handler
                 if (users[0].Document.DocumentElement.SelectSingleNode("./user/rights/backup") == null)
                 {
                     doUpdateFrom1002To1003(con, trans);
-                    z++;
+                    applied++;
                 }
 
                 Thread.Sleep(1000);
@@ -969,7 +969,7 @@ namespace TelreNor.Handler
                 if (!(new RestoreFromExternHandler()).doExternUsersFileExist())
                 {
                     doUpdateFrom1003To1004(con, trans);
-                    z++;
+                    applied++;
                 }
 
                 Thread.Sleep(1000);
@@ -979,7 +979,7 @@ namespace TelreNor.Handler
                 trans.Commit();
 
                 // Returns how many of the two repair steps were applied, 0 to 2.
-                return z;
+                return applied;
             }
             catch (Exception ex)
             {
