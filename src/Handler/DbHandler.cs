@@ -193,7 +193,7 @@ namespace TelreNor.Handler
             string xpathclause = "//termin";
 
             // Each filter opens the predicate with "[" and leaves it open, so the is_executed
-            // condition can be appended before the single "]" at line 219.
+            // condition can be appended before the single closing "]".
             switch (filter)
             {
                 case EnumTermine.eReminderAll:
@@ -444,7 +444,7 @@ namespace TelreNor.Handler
 
             // If no administrator row exists, one is built in memory with full rights and an empty
             // password. Its DatabaseId is null, so it is stored only when writeAllUsers later
-            // assigns it a new Guid at line 654.
+            // assigns it a new Guid.
             if (!hasAdmin)
             {
                 XmlHandler xHdl = new XmlHandler();
@@ -469,7 +469,7 @@ namespace TelreNor.Handler
 
         public DbResultObject getUser(string username)
         {
-            // Unlike the check at line 398, this match is case-sensitive and exact.
+            // Unlike the check in getAllUsers, this match is case-sensitive and exact.
             // SingleOrDefault throws if two users share the name.
             return getAllUsers().SingleOrDefault(x => x.Document.DocumentElement.SelectSingleNode("./user/name").InnerText.Equals(username));
         }
@@ -756,7 +756,7 @@ namespace TelreNor.Handler
                 // older than any app version and the upgrade chain runs.
                 if (rdr.Read())
                 {
-                    // The stored value is parsed with the current culture, and line 830 writes it
+                    // The stored value is parsed with the current culture, and doUpdateDb writes it
                     // with ToString() in the current culture too, so the round trip depends on
                     // both running under the same decimal separator.
                     dbVersionNumber = double.Parse(rdr.GetString(0));
@@ -926,7 +926,7 @@ namespace TelreNor.Handler
                     dro.Document.DocumentElement.SetAttribute("version", MyConst.APP_VERSION);
 
                     // With the outer connection and transaction, savePerson neither commits nor
-                    // closes; the commit at line 854 covers all rows at once.
+                    // closes; the commit below covers all rows at once.
                     savePerson(dro.Document, dro.DatabaseId, con, trans);
                 }
 
