@@ -26,10 +26,10 @@ namespace TelreNor.Forms
 
         private void DlgFreischaltung_Load(object sender, EventArgs e)
         {
-            string text = "Aktuelle Lizenz: " + MyGlobal.Lizenz.Lizenz.ToString();
+            string s = "Aktuelle Lizenz: " + MyGlobal.Lizenz.Lizenz.ToString();
             if (!string.IsNullOrEmpty(MyGlobal.Lizenz.composeFullName()))
-                text += " (" + MyGlobal.Lizenz.composeFullName() + ")";
-            this.lblLizenz.Text = text;
+                s += " (" + MyGlobal.Lizenz.composeFullName() + ")";
+            this.lblLizenz.Text = s;
         }
 
         private void cmdOk_Click(object sender, EventArgs e)
